@@ -1,0 +1,246 @@
+namespace Privenex.Consulta_Operaciones
+{
+    public partial class Form1 : System.Windows.Forms.Form
+    {
+        public const string producto = "Privenex Consulta Operaciones";
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl1;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpPrincipal;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgOperaciones;
+        private DevExpress.XtraBars.BarButtonItem bbiReportes;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripStatusLabel statuslabel1;
+        private System.Windows.Forms.ToolStripStatusLabel stCantidadReg;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgAplicaciones;
+        private DevExpress.XtraBars.BarButtonItem bbiConsultaDJAI;
+        private DevExpress.XtraBars.BarButtonItem bbiSalir;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgAcciones;
+        private DevExpress.Utils.ImageCollection imageCollection1;
+        private DevExpress.XtraBars.BarButtonItem bbiAsignarRutaPDF;
+        private DevExpress.XtraBars.BarButtonItem biComprobarActualizacion;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTrackBar repositoryItemTrackBar1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar repositoryItemProgressBar1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTrackBar repositoryItemTrackBar2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar repositoryItemProgressBar2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit3;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit3;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTrackBar repositoryItemTrackBar3;
+        private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar repositoryItemProgressBar3;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit3;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit4;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit4;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTrackBar repositoryItemTrackBar4;
+        private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar repositoryItemProgressBar4;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit4;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit5;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit5;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTrackBar repositoryItemTrackBar5;
+        private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar repositoryItemProgressBar5;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit5;
+        private DevExpress.XtraGrid.GridControl gridControl1;
+        private DevExpress.XtraNavBar.NavBarControl navBarControl2;
+        private DevExpress.XtraNavBar.NavBarGroup navBarGroup2;
+        private DevExpress.XtraNavBar.NavBarGroupControlContainer navBarGroupControlContainer1;
+        private DevExpress.XtraEditors.DateEdit dteHasta;
+        private DevExpress.XtraEditors.DateEdit dteDesde;
+        private DevExpress.XtraEditors.LabelControl labelControl5;
+        private DevExpress.XtraEditors.LabelControl labelControl7;
+        private DevExpress.XtraEditors.LabelControl labelControl6;
+        private DevExpress.XtraEditors.LabelControl labelControl3;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.ComboBoxEdit cboNombreImportador;
+        private DevExpress.XtraEditors.ComboBoxEdit cboDestinacion;
+        private DevExpress.XtraEditors.SimpleButton cmdConsultar;
+        private DevExpress.XtraNavBar.NavBarGroupControlContainer navBarGroupControlContainer2;
+        private DevExpress.XtraEditors.SimpleButton cdmExportarExcel;
+        private DevExpress.XtraNavBar.NavBarGroup navBarGroup3;
+        private DevExpress.XtraEditors.PanelControl panelControl1;
+        private DevExpress.XtraEditors.SimpleButton cmdConsultar1;
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.ComboBoxEdit cboDespacho;
+        private DevExpress.XtraEditors.LabelControl labelControl4;
+        private DevExpress.XtraEditors.LabelControl labelControl9;
+        private DevExpress.XtraEditors.LabelControl labelControl8;
+        private DevExpress.XtraEditors.ComboBoxEdit cboCuitDespachante;
+        private DevExpress.XtraEditors.ComboBoxEdit cboFacturaComercial;
+        private DevExpress.XtraEditors.ComboBoxEdit cboIdentificadorPropio;
+        private DevExpress.XtraEditors.LabelControl labelControl10;
+        private DevExpress.XtraEditors.ComboBoxEdit cboCompradorVendedor;
+        private DevExpress.XtraEditors.ComboBoxEdit cboAduana;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
+        private DevExpress.Utils.ImageCollection imageCollection2;
+        private DevExpress.XtraEditors.CheckButton chkAvanzado;
+        private System.Windows.Forms.ToolStripStatusLabel stTeclasAccesoRapido;
+        private DevExpress.XtraBars.BarButtonItem bbiOperaciones;
+        private DevExpress.XtraBars.BarButtonItem bbiEstadosOperaciones;
+        private DevExpress.XtraBars.BarButtonItem bbiResponsables;
+        private DevExpress.XtraBars.Ribbon.RibbonPageCategory Detalle;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpEstadoDespachos;
+        private DevExpress.XtraBars.BarButtonItem bbiHome;
+        private DevExpress.XtraBars.BarButtonItem bbiSave;
+        private DevExpress.XtraBars.BarButtonItem bbiSaveExit;
+        private DevExpress.XtraBars.BarButtonItem bbiCancel;
+        private DevExpress.XtraBars.BarButtonItem bbiSaveG;
+        private DevExpress.XtraBars.BarButtonItem bbiAgregar;
+        private DevExpress.XtraBars.BarButtonItem bbiEditar;
+        private DevExpress.XtraBars.BarButtonItem bbiEliminar;
+        private DevExpress.XtraBars.BarButtonItem bbiAnterior;
+        private DevExpress.XtraBars.BarButtonItem bbiProximo;
+        private DevExpress.XtraBars.BarButtonItem bbiRefrescar;
+        private DevExpress.XtraBars.BarButtonItem bbiExportar;
+        private DevExpress.XtraBars.BarButtonItem bbiCerrarDetalles;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgEstadoDespachos;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgEstadoDespachosPrincipal;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpEstadosDespachos;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgEstadosDespachosAdministracion;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgEstadosDespachosNavegacion;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgEstadosDespachosImprimir;
+        private DevExpress.XtraBars.BarButtonItem bbiPreview;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgEstadosDespachosDetalles;
+        private DevExpress.XtraPrinting.PrintingSystem printingSystem1;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpResponsables;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgResponsablesAdministracion;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgResponsablesNavegacion;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgResponsablesImprimir;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgResponsablesDetalles;
+        private DevExpress.XtraEditors.CheckButton checkButton1;
+        private DevExpress.XtraBars.PopupControlContainer popupControlContainer1;
+        private DevExpress.XtraEditors.SimpleButton sbGuardarEdicion;
+        private DevExpress.XtraVerticalGrid.PropertyGridControl propertyGridControl1;
+        private DevExpress.XtraVerticalGrid.Rows.CategoryRow categoryRow1;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow edrDespacho;
+        private DevExpress.XtraVerticalGrid.Rows.CategoryRow categoryRow2;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow edrEstado;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow edrResponsable;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow edrNotas;
+        private DevExpress.XtraEditors.SimpleButton sbCancelarEdicion;
+        private DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit repositoryItemMemoEdit1;
+        private System.Windows.Forms.ToolStripStatusLabel tsAcceso;
+        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit repositoryItemDateEdit1;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow edrFechaReady;
+        private DevExpress.XtraNavBar.NavBarGroup navBarParametros;
+        private DevExpress.XtraNavBar.NavBarItem nbiResetColumns;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpReporteParticular;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesImprimir;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesDetalles;
+        private DevExpress.XtraBars.BarEditItem bEiFechaDesde;
+        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit repositoryItemDateEdit2;
+        private DevExpress.XtraBars.BarEditItem bEiFechaHasta;
+        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit repositoryItemDateEdit3;
+        private DevExpress.XtraBars.BarButtonItem bbiConsultar;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesConsultar;
+        private DevExpress.XtraEditors.ComboBoxEdit cboFechaInicial;
+        private DevExpress.XtraEditors.LabelControl labelControl11;
+        private DevExpress.XtraBars.BarButtonItem bbiReportesPersonalizados;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpReportesPersonalizados;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesPersonalizadosDetalles;
+        private DevExpress.XtraNavBar.NavBarGroup nvReportesPersonalizados;
+        private DevExpress.XtraNavBar.NavBarGroupControlContainer navBarGroupControlContainer3;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesPersonalizadosImprimir;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesPersonalizadosConsultar;
+        private DevExpress.XtraBars.BarButtonItem bbiNueno;
+        private DevExpress.XtraBars.BarButtonItem bbiGuardarComo;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesPersonalizadosReporte;
+        private DevExpress.XtraBars.BarButtonItem bbiGuardar_Grande;
+        private DevExpress.XtraBars.BarEditItem bEiReporte;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox1;
+        private DevExpress.Utils.ImageCollection imageCollection3;
+        private DevExpress.XtraBars.PopupControlContainer popupControlContainer2;
+        private DevExpress.XtraVerticalGrid.PropertyGridControl propertyGridControl2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit repositoryItemMemoEdit2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit repositoryItemDateEdit4;
+        private DevExpress.XtraVerticalGrid.Rows.CategoryRow categoryRow3;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow editorRow1;
+        private DevExpress.XtraVerticalGrid.Rows.CategoryRow categoryRow4;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow editorRow2;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow editorRow3;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow editorRow4;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow editorRow5;
+        private DevExpress.XtraEditors.SimpleButton simpleButton1;
+        private DevExpress.XtraEditors.SimpleButton simpleButton2;
+        private DevExpress.XtraBars.BarButtonItem bbiSelectorColumnas;
+        private DevExpress.XtraBars.BarButtonItem bbiBuscarTexto;
+        private DevExpress.XtraBars.BarButtonItem bbiEditarReporte;
+        private DevExpress.XtraEditors.SimpleButton cmdGrabarColumnas;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteGeneral;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteDatosIncompletos;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpReporteDespachosIncompletos;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReporteDespachosIncompletosParametros;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReporteDespachosIncompletosImprimir;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReporteDespachosIncompletosDetalles;
+        private DevExpress.XtraBars.BarEditItem bEiEstado;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox2;
+        private DevExpress.Utils.ToolTipController toolTipController1;
+        private System.Windows.Forms.Timer TimerClose;
+        private System.Windows.Forms.Button button1;
+        private DevExpress.XtraEditors.PanelControl panelControl2;
+        private DevExpress.XtraBars.BarButtonItem bbiGraficos;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
+        private DevExpress.XtraBars.BarButtonItem bbiGuardarFiltros;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteOperacionesOC;
+        private DevExpress.XtraBars.BarButtonItem bbiBackup;
+        private DevExpress.XtraBars.BarEditItem bEiTipoOperacion;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox3;
+        private System.Windows.Forms.ToolStripStatusLabel tsCountFilter;
+        private DevExpress.XtraBars.BarButtonItem bbiEtapasOperacion;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpReporteEtapasOperaciones;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup bbiCerrarDetallesEtapas;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup prgReporteEtapasOperacionesParametros;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesEtapasOperacionesImprimir;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteVEP;
+        private DevExpress.XtraBars.BarEditItem bEiCliente;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit7;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit6;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteVEPNuevo;
+        private DevExpress.XtraBars.BarSubItem bsiOtros;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryBeiCliente;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteImpDespacho;
+        private DevExpress.XtraEditors.SimpleButton cmdExportarDatos;
+        private DevExpress.XtraBars.BarEditItem beiTipoDocumento;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit8;
+        private DevExpress.XtraBars.BarEditItem beiNroDocumento;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit6;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteDocumentos;
+        private DevExpress.XtraBars.BarSubItem bsiEstadisticas;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteMasUsadosBienUso;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteMasUsadosComerciales;
+        private DevExpress.XtraBars.BarButtonItem bbiDespachosEndo;
+        private DevExpress.XtraBars.BarButtonItem bbiReporteImpSubitem;
+
+        private System.Collections.Generic.List<Privenex.Consulta_Operaciones.Entities.CARATULA_CARATULA> _listCaratulaCaratula;
+        private System.Collections.Generic.List<Privenex.Consulta_Operaciones.Entities.ESTADOS_DESPACHOS> _listEstadosDespachos;
+        private System.Collections.Generic.List<Privenex.Consulta_Operaciones.Entities.RESPONSABLES> _listResponsables;
+        private System.Collections.Generic.List<Privenex.Consulta_Operaciones.Entities.Reporte_Particular> _listReporte_Particular;
+        private System.Collections.Generic.List<Privenex.Consulta_Operaciones.Entities.ReporteGeneral> _listReporteGeneral;
+        private DevExpress.XtraGrid.Menu.GridViewMenu menuClickDerecho;
+        private System.Collections.Generic.List<Privenex.Consulta_Operaciones.Entities.Movimientos_Estados_Despachos> _listMovimientos_Estados_Despachos;
+        private Privenex.Consulta_Operaciones.Forms.frmPresentacionGraficos frmpresentaciongraficos;
+        private Privenex.Consulta_Operaciones.Entities.CARATULA_EDICION caratula_edicion;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
