@@ -10,9 +10,6 @@ namespace Privenex.Consulta_Operaciones
 {
     partial class Form1
     {
-        private GridControl gridControl1;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
-
         private void CargarDatosReporteImpuestosPorSubitem()
         {
             System.Data.DataTable DatosReporteImpuestosPorSubitem =

@@ -4,20 +4,14 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using log4net;
-using Privenex.util;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraCharts;
-using DevExpress.XtraScheduler;
 using System.Data.OleDb;
 using DevExpress.XtraBars;
-using Privenex.LibEnviarPdf;
-using Consulta_Operaciones.ExcelComponentes;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraNavBar;
 using Privenex.Consulta_Operaciones.Entities;
 using DevExpress.XtraGrid;
-using Utils;
 using DevExpress.XtraGrid.Columns;
 namespace Privenex.Consulta_Operaciones
 {

@@ -7,7 +7,6 @@ using Privenex.Consulta_Operaciones.DA;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 using Privenex.Consulta_Operaciones.Entities;
 using log4net;
 using Privenex.Consulta_Operaciones.Forms;
@@ -22,7 +21,6 @@ namespace Privenex.Consulta_Operaciones
     {
         List<CARATULA_CARATULA> _listCaratulaCaratula = new List<CARATULA_CARATULA>();
         List<ReporteGeneral> _listReporteGeneral = new List<ReporteGeneral>();
-        string GrillaKey = null;
 
         private void CargarTipoOperacion()
         {
@@ -426,8 +424,7 @@ namespace Privenex.Consulta_Operaciones
                         if (RestaurarRegistro)
                         {
                             // Restoring the saved layout comes last so it overrides the captions,
-                            // editors and grouping set above; GrillaKey starts as null and is used
-                            // as the registry key.
+                            // editors and grouping set above; GrillaKey is the registry key.
                             gridView1.RestoreLayoutFromRegistry(GrillaKey);
                         }
                         Cursor.Current = Cursors.Default;

@@ -14,20 +14,14 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraCharts.Designer;
 using Privenex.Consulta_Operaciones.DA;
-using Privenex.Consulta_Operaciones.Controles;
-using Privenex.Consulta_Operaciones.Utils;
 using System.Management;
 using DevExpress.Utils;
 using log4net;
-using Privenex.Consulta_Operaciones.Funcionalidades;
-using Privenex.Consulta_Operaciones.ServicioWS;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Privenex.Consulta_Operaciones.Forms.ConsultaoOperaciones;
 using Privenex.EnviarPdf;
-using Privenex.Consulta_Operaciones.Configuracion;
 
 namespace Privenex.Consulta_Operaciones
 {
@@ -529,6 +523,7 @@ namespace Privenex.Consulta_Operaciones
         {
             var frm = new Forms.frmReporteDocumento(imageCollection1);
             frm.ShowDialog();
+            repositoryItemLookUpEdit8.DataSource = ReporteDocumentosDA.TiposDocumentos();
         }
 
         private void bbiReporteMasUsadosBienUso_ItemClick(object sender, ItemClickEventArgs e)

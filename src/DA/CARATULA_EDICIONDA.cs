@@ -1,5 +1,4 @@
 using Privenex.Consulta_Operaciones.Entities;
-using Privenex.Util.extensions;
 using System;
 using System.Collections.Generic;
 

@@ -21,7 +21,7 @@ namespace Privenex.Consulta_Operaciones.DA
             SqlDataReader dr = null;
             try
             {
-                using (SqlConnection conn = new SqlConnection(Configuracion.Configuracion.Connection))
+                using (SqlConnection conn = new SqlConnection(Configuracion.Connection))
                 using (SqlCommand cmd = new SqlCommand())
                 {
                     conn.Open();

@@ -1,4 +1,3 @@
-using Privenex.DAO;
 
 namespace Privenex.Consulta_Operaciones.Entities
 {

@@ -1,6 +1,4 @@
 using System;
-using Privenex.Consulta_Operaciones.Security;
-using Privenex.Consulta_Operaciones.Utils;
 using System.Data.SqlClient;
 
 

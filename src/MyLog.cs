@@ -2,9 +2,9 @@ using log4net;
 using log4net.Config;
 using log4net.Layout;
 
-namespace Privenex.Consulta_Operaciones
+namespace Privenex.Util.Log
 {
-    class Log
+    class MyLog
     {
         private static ILog _log;
         public static ILog getLog()
@@ -14,7 +14,7 @@ namespace Privenex.Consulta_Operaciones
             if (_log == null)
             {
                 XmlConfigurator.Configure();
-                _log = LogManager.GetLogger(typeof(Log));
+                _log = LogManager.GetLogger(typeof(MyLog));
             }
 
             return _log;

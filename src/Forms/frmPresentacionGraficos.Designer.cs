@@ -1,0 +1,12 @@
+namespace Privenex.Consulta_Operaciones.Forms
+{
+    partial class frmPresentacionGraficos
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using Privenex.Consulta_Operaciones.DA;
+using Privenex.Consulta_Operaciones.Entities;
+
+namespace Privenex.Consulta_Operaciones.Forms
+{
+    public partial class frmReportesPersonalizados : Form
+    {
+        public frmReportesPersonalizados(Reportes_Personalizados reporte)
+        {
+            InitializeComponent();
+        }
+    }
+}
