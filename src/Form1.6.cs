@@ -12,7 +12,6 @@ using DevExpress.XtraBars.Ribbon;
 using System.IO;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraCharts.Designer;
 using Privenex.Consulta_Operaciones.DA;
 using System.Management;
 using DevExpress.Utils;

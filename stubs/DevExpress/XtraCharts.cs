@@ -383,10 +383,3 @@ namespace DevExpress.XtraCharts
         }
     }
 }
-
-namespace DevExpress.XtraCharts.Designer
-{
-    // src/Form1.6.cs has "using DevExpress.XtraCharts.Designer;" and calls nothing in it; a
-    // namespace from a referenced assembly exists only through a type, so this one keeps it.
-    internal static class EspacioDeNombresDisenador { }
-}

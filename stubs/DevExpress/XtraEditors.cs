@@ -212,6 +212,13 @@ namespace DevExpress.XtraEditors
         public RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)Repositorio; } }
 
         internal override void AlEscribir(string texto) { EditValue = texto; }
+
+        /// <summary>The designer sets Properties.PasswordChar after construction; it applies when shown.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            caja.PasswordChar = Properties.PasswordChar;
+        }
     }
 
     /// <summary>A multi-line text box; EditValue is its text.</summary>

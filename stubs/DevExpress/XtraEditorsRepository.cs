@@ -37,6 +37,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
+        /// <summary>Character shown instead of each typed one (a password); '\0' shows the text.</summary>
+        public char PasswordChar { get; set; }
+
         internal override BaseEdit CrearControlEditor() { return new TextEdit(this); }
     }
 
@@ -103,7 +106,8 @@ namespace DevExpress.XtraEditors.Repository
             if (value == null || value is DBNull) return NullText ?? "";
             foreach (object fila in Filas())
                 if (MismoValor(ValorDe(fila), value)) return TextoDe(fila);
-            return base.GetDisplayText(value);
+            // A value no row holds shows as empty once there is a list to look it up in.
+            return DataSource == null ? base.GetDisplayText(value) : NullText ?? "";
         }
 
         internal void AlPulsarBoton(object editor, EditorButton boton)
