@@ -188,6 +188,7 @@ namespace Privenex.Consulta_Operaciones.Forms
             this.gridView1.GridControl = this.gridControl1;
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.Editable = false;
+            this.gridView1.OptionsView.ColumnAutoWidth = false;
             this.gridView1.Columns.AddVisible("FechaEndo", "Fecha Endoso");
             this.gridView1.Columns.AddVisible("FechaOfic", "Fecha Oficialización");
             this.gridView1.Columns.AddVisible("NroLegajo", "Nro. Legajo");

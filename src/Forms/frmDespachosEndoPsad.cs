@@ -57,6 +57,7 @@ namespace Privenex.Consulta_Operaciones.Forms
             {
                 gridControl1.DataSource = new PsadWebService(txtUsuario.Text, txtPassword.Text).BusquedaDespachosEndo(
                     dteDesde.DateTime, dteHasta.DateTime, (string)lueDespachante.EditValue, (string)lueImpoExpo.EditValue);
+                gridView1.BestFitColumns();
             }
             catch (WebException ex)
             {

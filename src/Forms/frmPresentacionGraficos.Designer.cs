@@ -119,12 +119,12 @@ namespace Privenex.Consulta_Operaciones.Forms
             this.cboRanking.Properties.Items.AddRange(new object[] {
             "Importadores y Exportadores", "Importadores", "Exportadores"});
             this.cboRanking.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this.cboRanking.Size = new System.Drawing.Size(180, 20);
+            this.cboRanking.Size = new System.Drawing.Size(210, 20);
             this.cboRanking.TabIndex = 3;
             // 
             // sbVer
             // 
-            this.sbVer.Location = new System.Drawing.Point(770, 10);
+            this.sbVer.Location = new System.Drawing.Point(800, 10);
             this.sbVer.Name = "sbVer";
             this.sbVer.Size = new System.Drawing.Size(80, 24);
             this.sbVer.TabIndex = 4;

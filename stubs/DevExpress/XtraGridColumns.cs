@@ -61,7 +61,7 @@ namespace DevExpress.XtraGrid.Columns
         public int Width
         {
             get { return width; }
-            set { width = Math.Max(value, MinWidth); if (MaxWidth > 0) width = Math.Min(width, MaxWidth); Changed(false); }
+            set { width = Math.Max(value, MinWidth); if (MaxWidth > 0) width = Math.Min(width, MaxWidth); Changed(true); }
         }
 
         public int MinWidth { get; set; }

@@ -1,8 +1,8 @@
 // Stands in for DevExpress.XtraGrid.Views.Base (BaseView, ColumnView and their event args),
 // written from the program's calls: the data side of the grid view. It reads the bound List<T>
 // or DataTable, keeps the columns, filters (ActiveFilterString and the find panel), sorts and
-// groups the rows, maps row handles to list rows, keeps the focused row, writes edited values
-// back, and saves/restores the layout in the registry.
+// groups the rows, maps row handles to list rows, keeps the focused row (FocusedRowChanged),
+// writes edited values back, and saves/restores the layout in the registry.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -55,6 +55,18 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
         public object Value { get; private set; }
+    }
+
+    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+    public class FocusedRowChangedEventArgs : EventArgs
+    {
+        internal FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        {
+            PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle;
+        }
+        public int PrevFocusedRowHandle { get; private set; }
+        public int FocusedRowHandle { get; private set; }
     }
 
     /// <summary>Only taken by an empty handler of the program.</summary>
@@ -135,6 +147,14 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CellValueChangedEventHandler CellValueChanged;
         /// <summary>Raised after binding, filtering and refreshing.</summary>
         public event EventHandler RowCountChanged;
+        /// <summary>Raised when another row gets the focus and when a new data source is bound.</summary>
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+
+        private void AvisarFoco(int anterior)
+        {
+            var h = FocusedRowChanged;
+            if (h != null) h(this, new FocusedRowChangedEventArgs(anterior, foco));
+        }
 
         // ---- binding -------------------------------------------------------------------------
 
@@ -247,6 +267,7 @@ namespace DevExpress.XtraGrid.Views.Base
             AsegurarVisible(foco);
             var h2 = RowCountChanged;
             if (h2 != null) h2(this, EventArgs.Empty);
+            if (nuevoOrigen || foco != focoAnterior) AvisarFoco(focoAnterior);
         }
 
         internal static int CompararValores(object a, object b)
@@ -275,9 +296,11 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 if (!filas.Contains(value)) return;
+                int anterior = foco;
                 foco = value;
                 AsegurarVisible(foco);
                 Repintar(false);
+                if (anterior != value) AvisarFoco(anterior);
             }
         }
 

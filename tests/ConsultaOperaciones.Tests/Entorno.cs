@@ -26,6 +26,7 @@ namespace ConsultaOperaciones.Tests
         private static Form marshal;
         private static bool datosCargados;
         private static readonly List<Func<Form, bool>> respuestas = new List<Func<Form, bool>>();
+        private static Exception errorRespuesta;
 
         /// <summary>Texts of the message boxes shown (and closed) since the last Ejecutar.</summary>
         public static readonly List<string> Mensajes = new List<string>();
@@ -49,6 +50,8 @@ namespace ConsultaOperaciones.Tests
                 catch (Exception ex) { error = ex; }
                 finally { temporizador.Stop(); respuestas.Clear(); }
             }));
+            error = error ?? errorRespuesta;
+            errorRespuesta = null;
             if (error != null) throw new Exception(error.Message, error);
         }
 
@@ -58,7 +61,7 @@ namespace ConsultaOperaciones.Tests
             respuestas.Add(f =>
             {
                 if (!(f is T) || !f.Visible) return false;
-                respuesta((T)f);
+                Contestar(f, () => respuesta((T)f));
                 return true;
             });
         }
@@ -69,9 +72,22 @@ namespace ConsultaOperaciones.Tests
             respuestas.Add(f =>
             {
                 if (f.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm" || !f.Visible) return false;
-                respuesta(f);
+                Contestar(f, () => respuesta(f));
                 return true;
             });
+        }
+
+        /// <summary>
+        /// Runs an answer in the form's own message loop, so the timer keeps closing the message
+        /// boxes the answer may open; an error is rethrown by Ejecutar.
+        /// </summary>
+        private static void Contestar(Form f, Action respuesta)
+        {
+            f.BeginInvoke(new Action(() =>
+            {
+                try { respuesta(); }
+                catch (Exception ex) { errorRespuesta = ex; }
+            }));
         }
 
         private static void Atender()

@@ -12,16 +12,13 @@ namespace ConsultaOperaciones.Tests
 {
     public class FormulariosPsadGraficosTests
     {
-        /// <summary>Opens frmDespachosEndoPsad from Form1's button, runs the answer on it (once: a
-        /// message box inside it must not run it again) and closes it; the registry is restored.</summary>
+        /// <summary>Opens frmDespachosEndoPsad from Form1's button, runs the answer on it and closes
+        /// it; the registry is restored.</summary>
         private static void ConDespachosEndo(Action<frmDespachosEndoPsad> respuesta)
         {
             string usuario = ParametrosAlmacenados.UsuarioPsad, password = ParametrosAlmacenados.PasswordPsad;
-            bool atendido = false;
             Responder<frmDespachosEndoPsad>(f =>
             {
-                if (atendido) return;
-                atendido = true;
                 try { respuesta(f); }
                 finally { f.Close(); }
             });
