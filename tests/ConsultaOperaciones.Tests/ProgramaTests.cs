@@ -40,14 +40,29 @@ namespace ConsultaOperaciones.Tests
             }
         }
 
-        [Fact]
-        public void SinLicenciaAvisaYTermina()
+        private static string Iniciar()
         {
             var dominio = AppDomain.CreateDomain("licencia", null, AppDomain.CurrentDomain.SetupInformation);
             var sonda = (Sonda)dominio.CreateInstanceAndUnwrap(typeof(Sonda).Assembly.FullName, typeof(Sonda).FullName);
             string mensaje = sonda.Iniciar(new[] { "1", "prueba" });
             AppDomain.Unload(dominio);
-            Assert.Equal("Error en licencia, por favor ejecute el aplicativo de activacion de licencia.", mensaje);
+            return mensaje;
+        }
+
+        [Fact]
+        public void SinLicenciaAvisaYTermina()
+        {
+            Assert.Equal("Error en licencia, por favor ejecute el aplicativo de activacion de licencia.", Iniciar());
+        }
+
+        [Fact]
+        public void UnaSegundaInstanciaNoArranca()
+        {
+            using (var instancia = new Mutex(true, "ConsultaOperaciones"))
+            {
+                Assert.Equal("La aplicacion ya esta iniciada", Iniciar());
+                instancia.ReleaseMutex();
+            }
         }
     }
 }
