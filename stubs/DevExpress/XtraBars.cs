@@ -62,22 +62,6 @@ namespace DevExpress.XtraBars
             if (!Enabled) return;
             if (ItemClick != null) ItemClick(this, new ItemClickEventArgs(this, link));
         }
-
-        /// <summary>The link a programmatic click goes through: the item's link on the selected
-        /// page (the one the user sees), else its first group link, else one under the first
-        /// linked sub item that holds it.</summary>
-        internal BarItemLink PrimerEnlace()
-        {
-            foreach (BarItemLink link in Links)
-            {
-                var page = ((DevExpress.XtraBars.Ribbon.RibbonPageGroupItemLinkCollection)link.LinkedObject).PageGroup.Page;
-                if (page != null && page.Ribbon != null && page.Ribbon.SelectedPage == page) return link;
-            }
-            if (Links.Count > 0) return Links[0];
-            foreach (BarSubItem sub in SubItems)
-                if (sub.Links.Count > 0) return new BarItemLink(this, sub.Links[0].LinkedObject);
-            return new BarItemLink(this, null);
-        }
     }
 
     /// <summary>One appearance of an item in a group. LinkedObject is the group's link collection.</summary>
@@ -109,8 +93,6 @@ namespace DevExpress.XtraBars
     /// <summary>A button of the ribbon.</summary>
     public class BarButtonItem : BarItem
     {
-        /// <summary>Raises ItemClick through the item's link on the selected page, as a user click does.</summary>
-        public void PerformClick() { Pulsar(PrimerEnlace()); }
     }
 
     /// <summary>A drop-down button listing other items; choosing one raises that item's ItemClick.</summary>

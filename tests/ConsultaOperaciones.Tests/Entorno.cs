@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraGrid.Views.Grid;
 using Privenex.Consulta_Operaciones;
 
@@ -230,10 +231,17 @@ namespace ConsultaOperaciones.Tests
             return Campo<GridView>(form, "gridView1");
         }
 
-        /// <summary>Clicks a ribbon button of the form, as the user does.</summary>
+        /// <summary>
+        /// Clicks a ribbon button of the form as the user does: its link on the page shown, else
+        /// its entry in the drop-down of the sub item that holds it.
+        /// </summary>
         public static void Clic(Form form, string boton)
         {
-            Campo<BarButtonItem>(form, boton).PerformClick();
+            var item = Campo<BarItem>(form, boton);
+            var pagina = Campo<RibbonControl>(form, "ribbonControl1").SelectedPage;
+            var link = item.Links.FirstOrDefault(l => ((RibbonPageGroupItemLinkCollection)l.LinkedObject).PageGroup.Page == pagina)
+                ?? new BarItemLink(item, item.SubItems.First().Links[0].LinkedObject);
+            item.Pulsar(link);
             Application.DoEvents();
         }
     }

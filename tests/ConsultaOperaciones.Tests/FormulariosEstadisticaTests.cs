@@ -21,6 +21,8 @@ namespace ConsultaOperaciones.Tests
             Ejecutar(() =>
             {
                 var form1 = AbrirForm1();
+                // The document types button is on the documents report's page.
+                if (boton == "bbiReporteDocumentos") Clic(form1, "barButtonItem1");
                 Clic(form1, boton);
                 form1.Close();
             });
