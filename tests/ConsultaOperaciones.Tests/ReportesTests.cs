@@ -95,6 +95,10 @@ namespace ConsultaOperaciones.Tests
                 Clic(form, "bbiConsultar");
                 Assert.Equal(Cantidad("sp_reporte_particularloadreporte(" + Rango + ", '30712345678')"), Grilla(form).DataRowCount);
                 Assert.True(Grilla(form).DataRowCount > 0);
+                // The lookup's "Todos" button clears the client.
+                var repositorio = Campo<RepositoryItemLookUpEdit>(form, "repositoryBeiCliente");
+                repositorio.AlPulsarBoton(null, repositorio.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => "Todos".Equals(b.Tag)));
+                Assert.Null(Campo<BarEditItem>(form, "bEiCliente").EditValue);
                 form.Close();
             });
         }
@@ -194,6 +198,13 @@ namespace ConsultaOperaciones.Tests
                 grilla.FocusedRowHandle = Fila(grilla, "Nombre", "Archivado");
                 grilla.SetRowCellValue(grilla.FocusedRowHandle, grilla.Columns["notas"], "Legajo guardado");
                 Assert.True(estado.UpdatedValue);
+                // The edited row is painted in bold.
+                bool negrita = false;
+                grilla.RowStyle += (s, e) => { if (e.RowHandle == grilla.FocusedRowHandle) negrita = e.Appearance.Font.Bold; };
+                using (var bmp = new System.Drawing.Bitmap(800, 600))
+                using (var g = System.Drawing.Graphics.FromImage(bmp))
+                    grilla.Pintar(g);
+                Assert.True(negrita);
                 Clic(form, "bbiSave");
                 Assert.Equal(1, Cantidad("estados_despachos WHERE notas = 'Legajo guardado' AND generadorid = " + estado.generadorid));
 
