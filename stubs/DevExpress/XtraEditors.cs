@@ -21,7 +21,7 @@ namespace DevExpress.XtraEditors
         private object valor;
         private bool mostrando;
         private bool soloLectura;
-        private ToolStripDropDown desplegable;
+        private Desplegable desplegable;
         private readonly List<Button> botones = new List<Button>();
         internal readonly TextBox caja;
 
@@ -145,7 +145,7 @@ namespace DevExpress.XtraEditors
         {
             Plegar();
             var anfitrion = new ToolStripControlHost(contenido) { AutoSize = false, Size = contenido.Size, Margin = Padding.Empty, Padding = Padding.Empty };
-            desplegable = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
+            desplegable = new Desplegable { Padding = Padding.Empty, AutoSize = true };
             desplegable.Items.Add(anfitrion);
             var este = desplegable;
             este.Closed += delegate { if (IsHandleCreated) BeginInvoke((MethodInvoker)este.Dispose); };
@@ -158,7 +158,21 @@ namespace DevExpress.XtraEditors
             if (desplegable == null) return;
             var cerrar = desplegable;
             desplegable = null;
-            cerrar.Close();
+            cerrar.Cerrar();
+        }
+
+        /// <summary>A drop-down that leaves the keys (but Escape) to the control it shows, and gives
+        /// the keyboard back when it closes: Mono's ToolStripDropDown keeps every key while shown
+        /// and keeps the keyboard after a Close() that no item click or outside click began.</summary>
+        private class Desplegable : ToolStripDropDown
+        {
+            protected override bool ProcessDialogKey(Keys keyData) { return keyData == Keys.Escape && base.ProcessDialogKey(keyData); }
+
+            internal void Cerrar()
+            {
+                OnItemClicked(new ToolStripItemClickedEventArgs(Items[0]));
+                Close();
+            }
         }
 
         /// <summary>Mono shrinks a multi-line box to its first height when its window is

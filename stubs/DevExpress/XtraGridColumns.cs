@@ -160,12 +160,13 @@ namespace DevExpress.XtraGrid.Columns
             return columna;
         }
 
+        /// <summary>Removes every column, and with them the filter conditions on them.</summary>
         public void Clear()
         {
             lista.Clear();
             View.visibles.Clear();
             View.agrupadas.Clear();
-            View.ActualizarFilas(false);
+            View.ActiveFilterString = "";
         }
 
         public IEnumerator<GridColumn> GetEnumerator() { return lista.GetEnumerator(); }

@@ -1,9 +1,9 @@
 // Stands in for DevExpress.XtraGrid.Views.Grid (GridView, its options, events and hit info),
 // written from the program's calls: the drawn side of the grid view. It paints the column
-// headers, the rows (raising RowStyle for each), group rows, and a footer of summaries (raising
-// CustomDrawFooterCell for each); focuses rows and cells with mouse and keys; sorts on a header
-// click; resizes and moves columns by dragging headers; edits cells (text box, or a drop-down
-// for a lookup ColumnEdit); raises PopupMenuShowing on a right click and shows e.Menu; and
+// headers, the rows (raising RowStyle for each, with a preview line when asked), group rows, and
+// a footer of summaries (raising CustomDrawFooterCell for each); focuses rows and cells with mouse
+// and keys; sorts on a header click; resizes and moves columns by dragging headers; edits cells
+// (text box, or a drop-down for a lookup ColumnEdit; typing on a cell opens it); raises PopupMenuShowing on a right click and shows e.Menu; and
 // shows the customization form listing the hidden columns.
 using System;
 using System.Collections;
@@ -36,7 +36,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowCellMerge { get; set; }
         /// <summary>Accepted and ignored (looks only).</summary>
         public bool ShowAutoFilterRow { get; set; }
-        /// <summary>Accepted and ignored (looks only).</summary>
+        /// <summary>Shows the PreviewFieldName text of each row in a line under its cells.</summary>
         public bool ShowPreview { get; set; }
         /// <summary>Accepted and ignored (looks only).</summary>
         public bool ShowGroupPanel { get; set; }
@@ -128,7 +128,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int rowHeight;
         /// <summary>Row height in pixels; -1 for the font's height.</summary>
         public int RowHeight { get { return rowHeight; } set { rowHeight = value; Repintar(true); } }
-        /// <summary>Accepted and ignored (the preview is looks only).</summary>
+        /// <summary>The field whose text the preview line shows.</summary>
         public string PreviewFieldName { get; set; }
         /// <summary>Accepted and ignored.</summary>
         public ScrollStyleFlags ScrollStyle { get; set; }
@@ -147,7 +147,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private Font Fuente { get { return Grilla != null ? Grilla.Font : Control.DefaultFont; } }
         private int AltoEncabezado { get { return Fuente.Height + 8; } }
-        private int AltoFila { get { return RowHeight > 0 ? RowHeight : Fuente.Height + 6; } }
+        private int AltoFila { get { return (RowHeight > 0 ? RowHeight : Fuente.Height + 6) + AltoVistaPrevia; } }
+        private int AltoVistaPrevia { get { return OptionsView.ShowPreview && !string.IsNullOrEmpty(PreviewFieldName) ? Fuente.Height + 4 : 0; } }
         private int AltoPie { get { return OptionsView.ShowFooter ? Fuente.Height + 10 : 0; } }
 
         private Rectangle Contenido
@@ -354,7 +355,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     {
                         foreach (var celda in cols)
                         {
-                            var r = new Rectangle(cont.X + celda.X - desplX, y, celda.Ancho, AltoFila);
+                            var r = new Rectangle(cont.X + celda.X - desplX, y, celda.Ancho, AltoFila - AltoVistaPrevia);
                             if (r.Right < cont.X || r.X > cont.Right) continue;
                             var col = celda.Columna;
                             object valor = GetRowCellValue(h, col);
@@ -376,6 +377,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                             }
                             g.DrawLine(linea, r.Right - 1, r.Y, r.Right - 1, r.Bottom - 1);
                             if (enfocada && col == FocusedColumn) ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(r, -1, -1));
+                        }
+                        if (AltoVistaPrevia > 0)
+                        {
+                            formato.Alignment = StringAlignment.Near;
+                            var previa = new Rectangle(filaRect.X + 16, filaRect.Bottom - AltoVistaPrevia, filaRect.Width - 20, AltoVistaPrevia);
+                            g.DrawString(Convert.ToString(ValorFuente(GetDataSourceRowIndex(h), PreviewFieldName)), fuenteFila, tinta, previa, formato);
                         }
                     }
                     g.DrawLine(linea, filaRect.X, filaRect.Bottom - 1, filaRect.Right, filaRect.Bottom - 1);
@@ -562,6 +569,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         internal void DobleClic() { timerEditor.Stop(); }
+
+        /// <summary>A character typed on the focused cell opens its editor with that character.</summary>
+        internal void Caracter(char letra)
+        {
+            if (char.IsControl(letra) || editor != null) return;
+            AbrirEditor();
+            var caja = editor as TextBox;
+            if (caja != null) { caja.Text = letra.ToString(); caja.SelectionStart = 1; }
+        }
 
         /// <summary>Keys the grid handles after its KeyDown handlers: arrows, pages, Home/End, Enter/F2 to edit.</summary>
         internal bool Tecla(Keys tecla)

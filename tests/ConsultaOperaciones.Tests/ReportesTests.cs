@@ -174,6 +174,15 @@ namespace ConsultaOperaciones.Tests
                 Registry.CurrentUser.DeleteSubKeyTree(@"Software\ConsultaOperacionesBusqueda", false);
                 Disparar(reporte, "ItemPress", new ItemClickEventArgs(reporte, null));
                 Assert.Equal("", grilla.ActiveFilterString);
+
+                // The report's filter goes with its columns: a page opened from the Principal tab
+                // shows all its rows.
+                reporte.EditValue = items[0];
+                Clic(form, "bbiConsultar");
+                Assert.Equal("[DESTINACION] = 'IC04'", grilla.ActiveFilterString);
+                Campo<RibbonControl>(form, "ribbonControl1").SelectedPage = Campo<RibbonPage>(form, "rpPrincipal");
+                Clic(form, "bbiEstadosOperaciones");
+                Assert.Equal(Cantidad("estados_despachos"), grilla.DataRowCount);
                 form.Close();
             });
         }
@@ -189,7 +198,13 @@ namespace ConsultaOperaciones.Tests
                 var grilla = Grilla(form);
                 Assert.Equal(Cantidad("estados_despachos"), grilla.DataRowCount);
                 Clic(form, "bbiAgregar");
-                grilla.SetRowCellValue(grilla.FocusedRowHandle, grilla.Columns["Nombre"], "Archivado");
+                // The name is typed on the new row's focused cell: its first key opens the editor.
+                grilla.FocusedColumn = grilla.Columns["Nombre"];
+                var control = Campo<DevExpress.XtraGrid.GridControl>(form, "gridControl1");
+                Llamar(control, "OnKeyPress", new System.Windows.Forms.KeyPressEventArgs('A'));
+                var editor = control.Controls.OfType<System.Windows.Forms.TextBox>().Single();
+                editor.AppendText("rchivado");
+                Llamar(editor, "OnKeyDown", new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter));
                 Clic(form, "bbiSave");
                 Assert.Equal(1, Cantidad("estados_despachos WHERE nombre = 'Archivado'"));
 

@@ -69,12 +69,21 @@ namespace ConsultaOperaciones.Tests
             {
                 var form = AbrirForm1();
                 var grilla = Grilla(form);
+                // The preset is chosen with the mouse from its drop-down list, which then gives the
+                // keyboard back: the window's message loop hands the next key or click to the
+                // control that holds it, and ends the program if that is the closed list.
+                var preset = Campo<ComboBoxEdit>(form, "cboFechaInicial");
+                preset.Controls.OfType<Button>().First().PerformClick();
+                var lista = (ListBox)((ToolStripControlHost)Campo<ToolStripDropDown>(preset, "desplegable").Items[0]).Control;
+                lista.SelectedIndex = 2;
+                Llamar(lista, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.Null(typeof(Application).GetProperty("KeyboardCapture", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null));
                 Campo<ComboBoxEdit>(form, "cboNombreImportador").Text = "Tecnored";
                 Llamar(Campo<ComboBoxEdit>(form, "cboDestinacion"), "OnKeyPress", new KeyPressEventArgs('\r'));
                 Assert.Equal(3, grilla.DataRowCount);
                 Assert.All(Enumerable.Range(0, 3), h => Assert.Equal("Tecnored S.A.", grilla.GetRowCellValue(h, grilla.Columns["NOMBRE_IMPO_EXPO"])));
                 Assert.Equal(Campo<DateEdit>(form, "dteDesde").Text, ParametrosAlmacenados.Desde);
-                Assert.Equal(1, ParametrosAlmacenados.FechaInicial);
+                Assert.Equal(2, ParametrosAlmacenados.FechaInicial);
 
                 Campo<DateEdit>(form, "dteDesde").DateTime = new DateTime(1899, 12, 31);
                 Campo<NavBarGroup>(form, "navBarGroup3").Expanded = true;
@@ -82,8 +91,7 @@ namespace ConsultaOperaciones.Tests
                 Assert.Contains("Controle las Fechas Ingresadas", Mensajes);
                 form.Close();
 
-                // The stored preset is used at the next start: "año" starts on January 1st.
-                ParametrosAlmacenados.FechaInicial = 2;
+                // The chosen preset is used at the next start: "año" starts on January 1st.
                 var otro = new Form1();
                 otro.Show();
                 Assert.Equal(new DateTime(DateTime.Today.Year, 1, 1), Campo<DateEdit>(otro, "dteDesde").DateTime);

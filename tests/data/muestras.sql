@@ -160,5 +160,5 @@ WHERE l.codigo <> '000'
 GROUP BY b.nro_boleta, l.despacho, l.codigo, b.cotizacion, b.fecha;
 
 INSERT INTO dbo.reportes_personalizados (creadopor, creadoel, modificadopor, modificadoel, nombre, campos, notas, filtroscampos) VALUES
-    (1, '2025-06-01', 1, '2025-06-01', 'Despachos por cliente', 'DESPACHO,DESTINACION,NOMBRE_IMPO_EXPO,FECHA_OFICIALIZACION', 'Listado simple', ''),
+    (1, '2025-06-01', 1, '2025-06-01', 'Despachos por cliente', 'DESPACHO,DESTINACION,NOMBRE_IMPO_EXPO,FECHA_OFICIALIZACION', 'Listado simple', '[DESTINACION] = ''IC04'''),
     (1, '2025-06-02', 1, '2025-06-15', 'Seguimiento de carpetas', 'IDENTIFICADOR_PROPIO,DESPACHO,ESTADO,RESPONSABLE,FechaReady,OBSERVACIONES', 'Carpetas abiertas', '[ESTADO] <> ''Finalizado''');
