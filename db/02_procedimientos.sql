@@ -1,6 +1,6 @@
--- Los procedimientos almacenados que llama el programa, como funciones del esquema dbo
--- (convenciones en el contrato del sustituto de SQL Server): parámetros con el nombre del
--- llamador sin @, columnas de salida con el nombre exacto que lee el programa, y las columnas
+-- Los procedimientos almacenados que llama el programa, como funciones del esquema dbo, tal como
+-- las llama el sustituto de SQL Server (stubs/SqlServer): parámetros con el nombre del llamador
+-- sin @, columnas de salida con el nombre exacto que lee el programa, y las columnas
 -- especiales rows_affected, return_value y las de los parámetros OUTPUT.
 -- En el cuerpo los parámetros se citan como $n porque casi todos se llaman igual que una columna.
 -- Texto vacío o NULL (y 0 en los ids) = sin filtro. Los rangos de fechas abarcan días completos.

@@ -11,13 +11,9 @@ namespace Privenex.Consulta_Operaciones.Forms
     /// </summary>
     public partial class frmReporteDocumento : Form
     {
-        // El botón del sustituto no toma una colección de imágenes; se guarda la que pasa Form1.
-        private readonly DevExpress.Utils.ImageCollection imagenes;
-
         public frmReporteDocumento(DevExpress.Utils.ImageCollection imagenes)
         {
             InitializeComponent();
-            this.imagenes = imagenes;
         }
 
         private void frmReporteDocumento_Load(object sender, EventArgs e)

@@ -5,7 +5,7 @@ namespace DevExpress.XtraPrinting
     /// <summary>Options of GridControl.ExportToXls.</summary>
     public class XlsExportOptions
     {
-        /// <summary>Whether the sheet shows Excel's grid lines (off unless set, as in the original).</summary>
+        /// <summary>Whether the sheet shows Excel's grid lines (off unless set).</summary>
         public bool ShowGridLines { get; set; }
     }
 

@@ -285,7 +285,7 @@ namespace SqlServerStandIn
             };
         }
 
-        /// <summary>Reads a whole result, mapping PostgreSQL types to the TDS ones (rule 6).</summary>
+        /// <summary>Reads a whole result, mapping PostgreSQL types to the TDS ones.</summary>
         static (List<Columna>, List<object[]>) Leer(NpgsqlDataReader rd)
         {
             int n = rd.FieldCount;

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server: the TDS 7.4 pieces it needs (MS-TDS): reading the parameters of an RPC
 // request and writing the tokens of a response (COLMETADATA, ROW, DONE*, RETURNSTATUS, RETURNVALUE,
-// ERROR, ENVCHANGE, LOGINACK). Only the types the contract lists are handled.
+// ERROR, ENVCHANGE, LOGINACK), for the column and parameter types the program's procedures use.
 using System;
 using System.Collections.Generic;
 using System.IO;

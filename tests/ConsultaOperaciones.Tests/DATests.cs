@@ -51,17 +51,17 @@ namespace ConsultaOperaciones.Tests
         {
             Ejecutar(() =>
             {
-                var responsable = new RESPONSABLES { Nombre = "Auditoría", Creadopor = 1, Modificadopor = 1 };
-                int id = RESPONSABLESDA.insert(responsable);
-                Assert.True(id > 0);
-                Assert.Equal(id, responsable.generadorid);
+                // Adding and deleting go through the Responsables page (ReportesTests).
+                var responsable = RESPONSABLESDA.selectById(3);
+                Assert.True(RESPONSABLESDA.existById(3));
+                Assert.False(RESPONSABLESDA.existById(999));
+                Assert.Equal(3, RESPONSABLESDA.selectBy(0, 0, responsable.Creadoel, 0, responsable.Modificadoel, "operac", null).Single().generadorid);
+                string notas = responsable.notas;
                 responsable.notas = "Externa";
                 Assert.Equal(1, RESPONSABLESDA.update(responsable));
-                Assert.Equal("Externa", RESPONSABLESDA.selectById(id).notas);
-                Assert.Equal(id, RESPONSABLESDA.selectBy(0, 1, responsable.Creadoel, 1, responsable.Modificadoel, "audit", null).Single().generadorid);
-                Assert.Equal(1, RESPONSABLESDA.DeleteById(id));
-                Assert.False(RESPONSABLESDA.existById(id));
-                Assert.Null(RESPONSABLESDA.selectById(id));
+                Assert.Equal("Externa", RESPONSABLESDA.selectById(3).notas);
+                responsable.notas = notas;
+                RESPONSABLESDA.update(responsable);
             });
         }
 

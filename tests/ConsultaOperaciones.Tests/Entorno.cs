@@ -149,13 +149,15 @@ namespace ConsultaOperaciones.Tests
             }
         }
 
-        /// <summary>A single value through the stand-in, for checking what the program stored.</summary>
-        public static object Consultar(string sql)
+        /// <summary>A single value through the stand-in, for checking what the program stored; the
+        /// values are passed as the parameters @p0, @p1, ...</summary>
+        public static object Consultar(string sql, params object[] valores)
         {
             Preparar();
             using (var con = new SqlConnection(Configuracion.Connection))
             using (var cmd = new SqlCommand(sql, con))
             {
+                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("@p" + i, valores[i]);
                 con.Open();
                 return cmd.ExecuteScalar();
             }

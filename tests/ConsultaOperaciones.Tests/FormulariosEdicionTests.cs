@@ -24,7 +24,7 @@ namespace ConsultaOperaciones.Tests
     {
         // Sample clearance in state 5 (Liberado), responsible 3, notes "Falta facturar honorarios".
         private const string Despacho = "25001IC04000145M";
-        private const string EstadoGuardado = "SELECT id_estado_despacho FROM dbo.caratula_edicion WHERE despacho = '" + Despacho + "'";
+        private const string EstadoGuardado = "SELECT id_estado_despacho FROM dbo.caratula_edicion WHERE despacho = @p0";
 
         /// <summary>Focuses the sample clearance in the list and picks Modificar in its row menu.</summary>
         private static void Modificar(Form1 form, Action<frmEditarCaratula> respuesta)
@@ -60,7 +60,7 @@ namespace ConsultaOperaciones.Tests
                     form.Close();
                 });
                 Assert.Equal("Falta facturar honorarios", notasMostradas);
-                Assert.Equal(6, Convert.ToInt32(Consultar(EstadoGuardado)));
+                Assert.Equal(6, Convert.ToInt32(Consultar(EstadoGuardado, Despacho)));
                 Assert.Equal(6, estadoEnLista);
                 Assert.Empty(Mensajes);
             }
@@ -86,7 +86,7 @@ namespace ConsultaOperaciones.Tests
                 form.Close();
             });
             Assert.True(abierto);
-            Assert.Equal(5, Convert.ToInt32(Consultar(EstadoGuardado)));
+            Assert.Equal(5, Convert.ToInt32(Consultar(EstadoGuardado, Despacho)));
         }
 
         [Fact]
@@ -145,8 +145,8 @@ namespace ConsultaOperaciones.Tests
                 });
                 Assert.True(enCombo);
                 Assert.Equal("Importaciones por estado", seleccionado.Nombre);
-                string guardado = "SELECT campos || '|' || notas || '|' || filtroscampos || '|' || creadopor FROM dbo.reportes_personalizados WHERE generadorid = " + seleccionado.generadorid;
-                Assert.Equal("DESPACHO,DESTINACION,ESTADO|Solo IC04|[DESTINACION] = 'IC04'|1", Consultar(guardado));
+                string guardado = "SELECT campos || '|' || notas || '|' || filtroscampos || '|' || creadopor FROM dbo.reportes_personalizados WHERE generadorid = @p0";
+                Assert.Equal("DESPACHO,DESTINACION,ESTADO|Solo IC04|[DESTINACION] = 'IC04'|1", Consultar(guardado, seleccionado.generadorid));
             }
             finally
             {
@@ -178,8 +178,8 @@ namespace ConsultaOperaciones.Tests
                     form.Close();
                 });
                 Assert.Equal("Prueba de edición", nombreMostrado);
-                Assert.Equal("DESPACHO,ESTADO,RESPONSABLE", Consultar("SELECT campos FROM dbo.reportes_personalizados WHERE generadorid = " + reporte.generadorid));
-                Assert.Equal(1, Convert.ToInt32(Consultar("SELECT count(*) FROM dbo.reportes_personalizados WHERE nombre = 'Prueba de edición'")));
+                Assert.Equal("DESPACHO,ESTADO,RESPONSABLE", Consultar("SELECT campos FROM dbo.reportes_personalizados WHERE generadorid = @p0", reporte.generadorid));
+                Assert.Equal(1, Convert.ToInt32(Consultar("SELECT count(*) FROM dbo.reportes_personalizados WHERE nombre = @p0", "Prueba de edición")));
             }
             finally
             {

@@ -56,17 +56,17 @@ namespace ConsultaOperaciones.Tests
                     Assert.Contains("91 Certificado sanitario SANIT", Filas(grilla, "Id", "Nombre", "CodigoMaria"));
 
                     Escribir(f, "91", "Certificado fitosanitario", "FITO", "sbModificar");
-                    Assert.Equal("Certificado fitosanitario", Consultar("SELECT Nombre FROM VELVANOR.dbo.TipoDocumento WHERE Id=91"));
+                    Assert.Equal("Certificado fitosanitario", Consultar("SELECT Nombre FROM VELVANOR.dbo.TipoDocumento WHERE Id=@p0", 91));
 
                     Escribir(f, "91", "", "", "sbEliminar");
                     Assert.DoesNotContain(Filas(grilla, "Id"), id => id == "91");
                 });
                 Assert.Empty(Mensajes);
-                Assert.Equal(0, Convert.ToInt32(Consultar("SELECT COUNT(*) FROM VELVANOR.dbo.TipoDocumento WHERE Id=91")));
+                Assert.Equal(0, Convert.ToInt32(Consultar("SELECT COUNT(*) FROM VELVANOR.dbo.TipoDocumento WHERE Id=@p0", 91)));
             }
             finally
             {
-                Consultar("DELETE FROM VELVANOR.dbo.TipoDocumento WHERE Id=91");
+                Consultar("DELETE FROM VELVANOR.dbo.TipoDocumento WHERE Id=@p0", 91);
             }
         }
 
@@ -75,7 +75,7 @@ namespace ConsultaOperaciones.Tests
         {
             Abrir<frmReporteDocumento>("bbiReporteDocumentos", f => Escribir(f, "2", "Otro", "OTRO", "sbAgregar"));
             Assert.Equal(new[] { "Ya existe un tipo de documento con el Id 2" }, Mensajes);
-            Assert.Equal("Certificado de origen", Consultar("SELECT Nombre FROM VELVANOR.dbo.TipoDocumento WHERE Id=2"));
+            Assert.Equal("Certificado de origen", Consultar("SELECT Nombre FROM VELVANOR.dbo.TipoDocumento WHERE Id=@p0", 2));
         }
 
         [Fact]
@@ -89,7 +89,7 @@ namespace ConsultaOperaciones.Tests
                 Campo<SimpleButton>(f, "sbEliminar").PerformClick();
             });
             Assert.Equal(new[] { "No se puede eliminar el tipo de documento 4 porque hay documentos que lo usan" }, Mensajes);
-            Assert.Equal(1, Convert.ToInt32(Consultar("SELECT COUNT(*) FROM VELVANOR.dbo.TipoDocumento WHERE Id=4")));
+            Assert.Equal(1, Convert.ToInt32(Consultar("SELECT COUNT(*) FROM VELVANOR.dbo.TipoDocumento WHERE Id=@p0", 4)));
         }
 
         [Fact]

@@ -87,10 +87,11 @@ namespace ConsultaOperaciones.Tests
         [Fact]
         public void ServicioInalcanzableAvisa()
         {
+            const string Cambiar = "UPDATE dbo.parametros SET valor = @p0 WHERE nombre = 'UrlWebServicePsad'";
             string url = (string)Consultar("SELECT valor FROM dbo.parametros WHERE nombre = 'UrlWebServicePsad'");
-            Consultar("UPDATE dbo.parametros SET valor = 'http://127.0.0.1:1/psad/' WHERE nombre = 'UrlWebServicePsad'");
+            Consultar(Cambiar, "http://127.0.0.1:1/psad/");
             try { ConDespachosEndo(f => Conectar(f, "operador", "clave123")); }
-            finally { Consultar("UPDATE dbo.parametros SET valor = '" + url + "' WHERE nombre = 'UrlWebServicePsad'"); }
+            finally { Consultar(Cambiar, url); }
             Assert.Single(Mensajes);
             Assert.StartsWith("No se pudo conectar con el servicio PSAD: ", Mensajes[0]);
         }

@@ -17,7 +17,6 @@ namespace ConsultaOperaciones.Tests
     public class ReportesTests
     {
         private static readonly DateTime Desde = new DateTime(2025, 1, 1), Hasta = new DateTime(2026, 12, 31);
-        private const string Rango = "'2025-01-01', '2026-12-31'";
 
         /// <summary>Opens Form1, clicks the report button, sets the period and runs Consultar.</summary>
         private static Form1 Reporte(string boton, Action<Form1> antesDeConsultar = null)
@@ -36,9 +35,10 @@ namespace ConsultaOperaciones.Tests
             return Campo<RibbonControl>(form, "ribbonControl1").SelectedPage.Name;
         }
 
-        private static int Cantidad(string funcion)
+        /// <summary>The rows of a table or function of dbo; the values are the parameters @p0, @p1, ...</summary>
+        private static int Cantidad(string funcion, params object[] valores)
         {
-            return Convert.ToInt32(Consultar("SELECT count(*) FROM dbo." + funcion));
+            return Convert.ToInt32(Consultar("SELECT count(*) FROM dbo." + funcion, valores));
         }
 
         [Fact]
@@ -51,7 +51,7 @@ namespace ConsultaOperaciones.Tests
                 Assert.Equal("Unicamente con Despacho Definitivo", Campo<BarEditItem>(form, "bEiEstado").EditValue.ToString());
                 Assert.Equal("Importación", Campo<BarEditItem>(form, "bEiTipoOperacion").EditValue.ToString());
                 var grilla = Grilla(form);
-                Assert.Equal(Cantidad("sp_rep_informegeneralcarpetas(" + Rango + ", 1, 'I')"), grilla.DataRowCount);
+                Assert.Equal(Cantidad("sp_rep_informegeneralcarpetas(@p0, @p1, @p2, @p3)", Desde, Hasta, 1, "I"), grilla.DataRowCount);
                 Assert.True(grilla.DataRowCount > 0);
                 Assert.False(grilla.Columns["Tipo_Dest"].Visible);
                 form.Close();
@@ -65,18 +65,18 @@ namespace ConsultaOperaciones.Tests
             {
                 var form = Reporte("bbiReporteDatosIncompletos");
                 Assert.Equal("rpReporteDespachosIncompletos", Pagina(form));
-                Assert.Equal(Cantidad("sp_rep_informedesoachosincompletos(" + Rango + ")"), Grilla(form).DataRowCount);
+                Assert.Equal(Cantidad("sp_rep_informedesoachosincompletos(@p0, @p1)", Desde, Hasta), Grilla(form).DataRowCount);
                 Assert.True(Grilla(form).DataRowCount > 0);
                 form.Close();
 
                 form = Reporte("bbiEtapasOperacion");
                 Assert.Equal("rpReporteEtapasOperaciones", Pagina(form));
-                Assert.Equal(Cantidad("sp_rep_informeetapasoperaciones(" + Rango + ")"), Grilla(form).DataRowCount);
+                Assert.Equal(Cantidad("sp_rep_informeetapasoperaciones(@p0, @p1)", Desde, Hasta), Grilla(form).DataRowCount);
                 Assert.True(Grilla(form).DataRowCount > 0);
                 // Invalid dates fall back to the report's fixed range.
                 Campo<BarEditItem>(form, "bEiFechaDesde").EditValue = null;
                 Clic(form, "bbiConsultar");
-                Assert.Equal(Cantidad("sp_rep_informeetapasoperaciones('2015-12-01', '2016-01-01')"), Grilla(form).DataRowCount);
+                Assert.Equal(Cantidad("sp_rep_informeetapasoperaciones(@p0, @p1)", new DateTime(2015, 12, 1), new DateTime(2016, 1, 1)), Grilla(form).DataRowCount);
                 Assert.Empty(Mensajes);
                 form.Close();
             });
@@ -93,7 +93,7 @@ namespace ConsultaOperaciones.Tests
                 Assert.Equal(4, clientes.Count);
                 Campo<BarEditItem>(form, "bEiCliente").EditValue = "30712345678";
                 Clic(form, "bbiConsultar");
-                Assert.Equal(Cantidad("sp_reporte_particularloadreporte(" + Rango + ", '30712345678')"), Grilla(form).DataRowCount);
+                Assert.Equal(Cantidad("sp_reporte_particularloadreporte(@p0, @p1, @p2)", Desde, Hasta, "30712345678"), Grilla(form).DataRowCount);
                 Assert.True(Grilla(form).DataRowCount > 0);
                 // The lookup's "Todos" button clears the client.
                 var repositorio = Campo<RepositoryItemLookUpEdit>(form, "repositoryBeiCliente");
@@ -111,12 +111,12 @@ namespace ConsultaOperaciones.Tests
                 var form = AbrirForm1();
                 Clic(form, "bbiReporteVEP");
                 Assert.Equal("Reporte VEP", Campo<RibbonPage>(form, "rpReporteParticular").Text);
-                Assert.Equal(Cantidad("sp_rep_caratula_pagos_vep('2010-01-01', '2018-01-01')"), Grilla(form).DataRowCount);
+                Assert.Equal(Cantidad("sp_rep_caratula_pagos_vep(@p0, @p1)", new DateTime(2010, 1, 1), new DateTime(2018, 1, 1)), Grilla(form).DataRowCount);
                 Assert.True(Grilla(form).DataRowCount > 0);
                 form.Close();
 
                 form = Reporte("bbiReporteVEPNuevo");
-                Assert.Equal(Cantidad("sp_reportevep(NULL, " + Rango + ")"), Grilla(form).DataRowCount);
+                Assert.Equal(Cantidad("sp_reportevep(NULL, @p0, @p1)", Desde, Hasta), Grilla(form).DataRowCount);
                 Campo<BarEditItem>(form, "bEiCliente").EditValue = "30712345678";
                 Clic(form, "bbiConsultar");
                 var grilla = Grilla(form);
@@ -167,7 +167,7 @@ namespace ConsultaOperaciones.Tests
                 var grilla = Grilla(form);
                 Assert.Equal(6, grilla.Columns.Count);
                 Assert.Equal("[ESTADO] <> 'Finalizado'", grilla.ActiveFilterString);
-                Assert.True(grilla.DataRowCount > 0 && grilla.DataRowCount < Cantidad("caratula WHERE fecha_oficializacion >= '2025-01-01'"));
+                Assert.True(grilla.DataRowCount > 0 && grilla.DataRowCount < Cantidad("caratula WHERE fecha_oficializacion >= @p0", Desde));
 
                 Clic(form, "bbiGuardar_Grande");
                 Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"Software\ConsultaOperacionesBusqueda\Seguimiento de carpetas"));
@@ -206,7 +206,7 @@ namespace ConsultaOperaciones.Tests
                 editor.AppendText("rchivado");
                 Llamar(editor, "OnKeyDown", new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter));
                 Clic(form, "bbiSave");
-                Assert.Equal(1, Cantidad("estados_despachos WHERE nombre = 'Archivado'"));
+                Assert.Equal(1, Cantidad("estados_despachos WHERE nombre = @p0", "Archivado"));
 
                 var estado = Campo<System.Collections.Generic.List<ESTADOS_DESPACHOS>>(form, "_listEstadosDespachos").Single(x => x.Nombre == "Archivado");
                 Assert.False(estado.UpdatedValue);
@@ -221,10 +221,10 @@ namespace ConsultaOperaciones.Tests
                     grilla.Pintar(g);
                 Assert.True(negrita);
                 Clic(form, "bbiSave");
-                Assert.Equal(1, Cantidad("estados_despachos WHERE notas = 'Legajo guardado' AND generadorid = " + estado.generadorid));
+                Assert.Equal(1, Cantidad("estados_despachos WHERE notas = @p0 AND generadorid = @p1", "Legajo guardado", estado.generadorid));
 
                 Clic(form, "bbiEliminar");
-                Assert.Equal(0, Cantidad("estados_despachos WHERE nombre = 'Archivado'"));
+                Assert.Equal(0, Cantidad("estados_despachos WHERE nombre = @p0", "Archivado"));
                 Clic(form, "bbiCerrarDetalles");
                 Assert.Equal("rpPrincipal", Pagina(form));
                 Assert.Equal(10, grilla.DataRowCount);
@@ -244,9 +244,9 @@ namespace ConsultaOperaciones.Tests
                 Clic(form, "bbiAgregar");
                 grilla.SetRowCellValue(grilla.FocusedRowHandle, grilla.Columns["Nombre"], "Depósito");
                 Clic(form, "bbiSave");
-                Assert.Equal(1, Cantidad("responsables WHERE nombre = 'Depósito'"));
+                Assert.Equal(1, Cantidad("responsables WHERE nombre = @p0", "Depósito"));
                 Clic(form, "bbiEliminar");
-                Assert.Equal(0, Cantidad("responsables WHERE nombre = 'Depósito'"));
+                Assert.Equal(0, Cantidad("responsables WHERE nombre = @p0", "Depósito"));
                 form.Close();
             });
         }
@@ -264,7 +264,7 @@ namespace ConsultaOperaciones.Tests
                 Campo<BarEditItem>(form, "beiTipoDocumento").EditValue = 4;
                 Clic(form, "bbiConsultar");
                 var filas = (System.Collections.Generic.List<FilaReporteDocumento>)Campo<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource;
-                Assert.Equal(Cantidad("reportedocumentos(4, '')"), filas.Count);
+                Assert.Equal(Cantidad("reportedocumentos(@p0, @p1)", 4, ""), filas.Count);
                 Assert.NotEmpty(filas);
                 Assert.All(filas, f => Assert.NotEmpty(f.Subitems));
                 form.Close();

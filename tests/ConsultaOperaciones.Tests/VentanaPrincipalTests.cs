@@ -159,14 +159,14 @@ namespace ConsultaOperaciones.Tests
                 Assert.True(Campo<Control>(form, "popupControlContainer1").Visible);
                 edicion.ID_ESTADO_DESPACHO = 6;
                 Campo<SimpleButton>(form, "sbGuardarEdicion").PerformClick();
-                Assert.Equal(6, Convert.ToInt32(Consultar("SELECT id_estado_despacho FROM dbo.caratula_edicion WHERE despacho = '" + Despacho + "'")));
+                Assert.Equal(6, Convert.ToInt32(Consultar("SELECT id_estado_despacho FROM dbo.caratula_edicion WHERE despacho = @p0", Despacho)));
                 Assert.Equal("Finalizado", grilla.GetRowCellDisplayText(Fila(grilla, "DESPACHO", Despacho), grilla.Columns["ID_ESTADO_DESPACHO"]));
 
                 abrir();
                 Campo<CARATULA_EDICION>(form, "caratula_edicion").ID_ESTADO_DESPACHO = 2;
                 Campo<SimpleButton>(form, "sbCancelarEdicion").PerformClick();
                 Assert.False(Campo<Control>(form, "popupControlContainer1").Visible);
-                Assert.Equal(6, Convert.ToInt32(Consultar("SELECT id_estado_despacho FROM dbo.caratula_edicion WHERE despacho = '" + Despacho + "'")));
+                Assert.Equal(6, Convert.ToInt32(Consultar("SELECT id_estado_despacho FROM dbo.caratula_edicion WHERE despacho = @p0", Despacho)));
                 form.Close();
             });
             CargarMuestras();

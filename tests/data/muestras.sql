@@ -89,7 +89,8 @@ INSERT INTO dbo.movimientos_estados_despachos (creadopor, creadoel, modificadopo
     (3, '2025-07-08', 3, '2025-07-08', '25001IC04000230P', 3, '2025-07-08 16:30', 'Oficializado', '08/07/2025', 'ROJO', '25001MANI001120B'),
     (3, '2025-07-10', 3, '2025-07-10', '25001IC04000230P', 4, '2025-07-10 09:15', 'Verificación física asignada', '10/07/2025', 'ROJO', '25001MANI001120B'),
     (1, '2026-01-15', 1, '2026-01-15', '26001IC04000012F', 3, '2026-01-15 11:45', 'Oficializado', '15/01/2026', 'VERDE', '26001MANI000045C'),
-    (4, '2026-02-18', 4, '2026-02-18', '26001IC04000040H', 2, '2026-02-18 10:00', 'Legajo en armado', '18/02/2026', NULL, NULL);
+    (4, '2026-02-18', 4, '2026-02-18', '26001IC04000040H', 2, '2026-02-18 10:00', 'Legajo en armado', '18/02/2026', NULL, NULL),
+    (1, '2015-12-15', 1, '2015-12-15', '17001IC04000555X', 1, '2015-12-15 10:00', 'Legajo abierto', '15/12/2015', NULL, NULL);
 
 INSERT INTO dbo.carpetas (carpeta, fechaalta, cuit_cliente, cliente, tipo_impo_expo, despacho, fechasolicitudfondos,
     fecharecepcionfondos, fechaliberacion, fechafactura, fechacobrofactura, fechaoficializaciondjai, observaciones) VALUES
