@@ -148,7 +148,11 @@ namespace DevExpress.XtraEditors
             desplegable = new Desplegable { Padding = Padding.Empty, AutoSize = true };
             desplegable.Items.Add(anfitrion);
             var este = desplegable;
-            este.Closed += delegate { if (IsHandleCreated) BeginInvoke((MethodInvoker)este.Dispose); };
+            este.Closed += delegate
+            {
+                if (desplegable == este) desplegable = null;
+                if (IsHandleCreated) BeginInvoke((MethodInvoker)este.Dispose);
+            };
             desplegable.Show(this, new Point(0, Height));
             contenido.Focus();
         }
