@@ -329,6 +329,11 @@ namespace Privenex.Consulta_Operaciones
                 return;
             }
 
+            // The grid may still show another page: its columns and its description go with it.
+            if (gridControl1.DataSource != _listCaratulaCaratula)
+                gridView1.Columns.Clear();
+            gridView1.Tag = null;
+
             Cursor.Current = Cursors.WaitCursor;
             cmdConsultar.Enabled = false;
 

@@ -251,6 +251,31 @@ namespace ConsultaOperaciones.Tests
             });
         }
 
+        /// <summary>
+        /// Cerrar, and the side panel's Consultar, go back from an upkeep page to the operations,
+        /// which outnumber its rows: painting them must not read the page's list.
+        /// </summary>
+        [Fact]
+        public void VolverDeUnaPaginaDeMantenimientoALasOperaciones()
+        {
+            Ejecutar(() =>
+            {
+                var form = AbrirForm1();
+                var grilla = Grilla(form);
+                int operaciones = grilla.DataRowCount;
+                Assert.True(operaciones > Cantidad("responsables") && operaciones > Cantidad("estados_despachos"));
+                Clic(form, "bbiResponsables");
+                Clic(form, "bbiCerrarDetalles");
+                Clic(form, "bbiEstadosOperaciones");
+                Campo<DevExpress.XtraEditors.SimpleButton>(form, "cmdConsultar").PerformClick();
+                Assert.True(form.Visible);
+                Assert.Equal(operaciones, grilla.DataRowCount);
+                Assert.Equal("Nro de Oficialización", grilla.Columns["DESPACHO"].Caption);
+                Assert.Contains("Cantidad de Registros: " + operaciones, Campo<System.Windows.Forms.ToolStripStatusLabel>(form, "stCantidadReg").Text);
+                form.Close();
+            });
+        }
+
         [Fact]
         public void ReporteDeDocumentos()
         {
