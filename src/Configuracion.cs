@@ -29,7 +29,7 @@ namespace Privenex.Consulta_Operaciones
                         Connection = datos.ConnectionStringNet;
                     }
                 }
-                if (datos.Equals(""))
+                if (datos == null || String.IsNullOrEmpty(datos.ConnectionStringNet))
                 {
                     MessageBox.Show("Error Conectando con la Base de Datos \n La cadena de conexión " + Entidad + " no puede estar vacía");
                     //Cerramos la aplicacion

@@ -27,6 +27,7 @@ namespace Privenex.Consulta_Operaciones
             gridView1.Columns.AddVisible("DESPACHO", "Despacho");
             gridView1.Columns.AddVisible("Item", "Item");
             gridView1.Columns.AddVisible("Subitem", "Subitem");
+            this.gridView1.CustomDrawFooterCell -= new DevExpress.XtraGrid.Views.Grid.FooterCellCustomDrawEventHandler(this.gridView1_CustomDrawFooterCell);
             this.gridView1.CustomDrawFooterCell += new DevExpress.XtraGrid.Views.Grid.FooterCellCustomDrawEventHandler(this.gridView1_CustomDrawFooterCell);
 
             DevExpress.XtraGrid.Columns.GridColumn total;
@@ -347,12 +348,12 @@ namespace Privenex.Consulta_Operaciones
             total.SummaryItem.DisplayFormat = "{0:n2}"; 
             
             gridView1.RefreshData();
-            gridView1.BestFitColumns();
             gridView1.Tag = null;
             gridView1.OptionsView.AllowCellMerge = false;
             gridView1.OptionsView.ShowFooter = true;
             gridControl1.DataSource = DatosReporteImpuestosPorSubitem;
             gridView1.GridControl = gridControl1;
+            gridView1.BestFitColumns();
 
             gridControl1.Refresh();
 

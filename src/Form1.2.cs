@@ -51,7 +51,8 @@ namespace Privenex.Consulta_Operaciones
                 gridView1.Columns.AddVisible("Interno", "Carpeta");
                 gridView1.Columns.AddVisible("DESPACHO", "Despacho");
                 // The footer cells are painted by this handler, so how the totals look depends on
-                // it as well as on the summary settings below.
+                // it as well as on the summary settings below. A reload attaches it only once.
+                this.gridView1.CustomDrawFooterCell -= new DevExpress.XtraGrid.Views.Grid.FooterCellCustomDrawEventHandler(this.gridView1_CustomDrawFooterCell);
                 this.gridView1.CustomDrawFooterCell += new DevExpress.XtraGrid.Views.Grid.FooterCellCustomDrawEventHandler(this.gridView1_CustomDrawFooterCell);
                 // The date column carries the footer label instead of a total.
                 GridColumn columnaFechaOficializacion = gridView1.Columns.AddVisible("FECHA_OFICIALIZACION", "Fecha");
@@ -388,10 +389,7 @@ namespace Privenex.Consulta_Operaciones
             columnaIngBrutos900.SummaryItem.DisplayFormat = "{0:n2}";
             
 
-            // This refresh and the best fit run before the new table is bound, so the widths are
-            // measured against what the view holds at this moment.
             gridView1.RefreshData();
-            gridView1.BestFitColumns();
             // The tag is cleared while the view is rebound. Code that reads it in the meantime
             // finds no descriptor, rather than the title of the previous report.
             gridView1.Tag = null;
@@ -407,6 +405,8 @@ namespace Privenex.Consulta_Operaciones
             // This ties the view to the control that now holds the data, so the columns and
             // summaries above apply to this table.
             gridView1.GridControl = gridControl1;
+            // The widths are fitted to the new rows.
+            gridView1.BestFitColumns();
             // The repaint shows the new rows and footer totals right away.
             gridControl1.Refresh();
             // The descriptor carries the report title that export and printing read from the

@@ -191,8 +191,7 @@ namespace Privenex.Consulta_Operaciones
             this.gridView1.OptionsBehavior.Editable = false;
             this.gridView1.BestFitColumns();
             DatosGrilla gridPersonalizado = new DatosGrilla();
-            // The title text is the same as the one used for the incomplete report.
-            gridPersonalizado.Titulo = "Reporte Despachos Incompletos";
+            gridPersonalizado.Titulo = "Reporte Etapas Operaciones";
             this.gridView1.Tag = gridPersonalizado;
 
 
@@ -368,11 +367,10 @@ namespace Privenex.Consulta_Operaciones
                     _listCaratulaCaratula = CARATULA_CARATULADA.SelectBy(Fecha_Desde, Fecha_Hasta, DESPACHO, DESTINACION,
                        CUIT_DESPACHANTE, COD_ADUANA, IDENTIFICADOR_PROPIO, FACTURACOMERCIAL, COMPRADOR_VENDEDOR, NOMBRE_IMPO_EXPO);
 
-                    // On a null result the wait cursor and the disabled cmdConsultar are not
-                    // restored, because only the success branch resets them.
                     if (_listCaratulaCaratula == null)
                     {
                         MessageBox.Show("Error");
+                        BeginInvoke(new Action(() => { Cursor.Current = Cursors.Default; cmdConsultar.Enabled = true; }));
                     }
                     else
                     {
@@ -442,6 +440,7 @@ namespace Privenex.Consulta_Operaciones
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    BeginInvoke(new Action(() => { Cursor.Current = Cursors.Default; cmdConsultar.Enabled = true; }));
                 }
 
                 if (dialog.InvokeRequired)

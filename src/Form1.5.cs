@@ -138,9 +138,7 @@ namespace Privenex.Consulta_Operaciones
                                 edrEstado.Visible = gridView1.Columns["ID_ESTADO_DESPACHO"].Visible;
                                 edrFechaReady.Visible = gridView1.Columns["FechaReady"].Visible;
                                 edrResponsable.Visible = gridView1.Columns["ID_RESPONSABLE"].Visible;
-                                // Notes visibility follows the ID_RESPONSABLE column, not a notes
-                                // column.
-                                edrNotas.Visible = gridView1.Columns["ID_RESPONSABLE"].Visible;
+                                edrNotas.Visible = gridView1.Columns["OBSERVACIONES"].Visible;
                             }
                             else
                             {
@@ -150,9 +148,9 @@ namespace Privenex.Consulta_Operaciones
                                 // Outside the main page only the notes row can be edited.
                                 this.edrNotas.Visible = true;
                             }
-                            // The cast assumes a mouse-triggered double click. The point is in
-                            // form coordinates, not grid coordinates.
-                            popupControlContainer1.ShowPopup(this.PointToScreen(new Point(((MouseEventArgs)e).X, ((MouseEventArgs)e).Y)));
+                            // The cast assumes a mouse-triggered double click on the grid, whose
+                            // coordinates the point is in.
+                            popupControlContainer1.ShowPopup(gridControl1.PointToScreen(new Point(((MouseEventArgs)e).X, ((MouseEventArgs)e).Y)));
                         } 
                         break;
                     default:
@@ -349,16 +347,15 @@ namespace Privenex.Consulta_Operaciones
             switch (objDatosGrilla.Titulo.ToLower())
             {
                 case "estados despachos":
-                    // The row handle is used as an index into the bound list. This holds only
-                    // while the grid is neither sorted nor grouped, because otherwise handles
-                    // differ from list positions.
-                    busco = _listEstadosDespachos[e.RowHandle].UpdatedValue;
+                    // Sorting and grouping reorder the rows, so the handle is turned into the
+                    // row's position in the bound list.
+                    busco = _listEstadosDespachos[gridView1.GetDataSourceRowIndex(e.RowHandle)].UpdatedValue;
                     break;
                 case "responsables":
-                    busco = _listResponsables[e.RowHandle].UpdatedValue;
+                    busco = _listResponsables[gridView1.GetDataSourceRowIndex(e.RowHandle)].UpdatedValue;
                     break;
                 case "consulta operaciones":
-                    busco = _listCaratulaCaratula[e.RowHandle].UpdatedValue;
+                    busco = _listCaratulaCaratula[gridView1.GetDataSourceRowIndex(e.RowHandle)].UpdatedValue;
                     break;
             }
 
@@ -423,8 +420,8 @@ namespace Privenex.Consulta_Operaciones
         private void Form1_Load(object sender, EventArgs e)
         {
             // The stored parameter selects the preset range: 0 is month, 1 is week, 2 is year and
-            // 3 is three months. Convert.ToInt16 throws on non-numeric text.
-            int intFechaDesde = Convert.ToInt16(ParametrosAlmacenados.FechaInicial);
+            // 3 is three months. Convert.ToInt32 throws on non-numeric text.
+            int intFechaDesde = Convert.ToInt32(ParametrosAlmacenados.FechaInicial);
             int intFechaInicial = 0;
 
             this.navBarGroup2.Expanded = true;

@@ -56,13 +56,13 @@ namespace Privenex.Consulta_Operaciones
                 MessageBox.Show("Error de instalacion componentes no encontrados.", "Consulta Operaciones");
             }
 
-            // The form cannot work without the history database, so an empty connection string
-            // ends the application.
+            // The form cannot work without the history database, so a missing or empty connection
+            // string ends the application (the message loop has not started yet).
             Configuracion.Conectar("HISTORIAL");
-            if (Configuracion.Connection == "")
+            if (String.IsNullOrEmpty(Configuracion.Connection))
             {
                 MessageBox.Show("Error en la Cadena de Conexion, Entidad Historial");
-                Application.Exit();
+                Environment.Exit(1);
             }
 
             CargarMenuClickDerecho();

@@ -32,9 +32,7 @@ namespace Privenex.Consulta_Operaciones
         }
         public static int FechaInicial
         {
-            // The stored value is parsed as Int16, so a value saved outside -32768..32767 makes
-            // the getter throw.
-            get { return Convert.ToInt16(Registro.GetSettingVB(appName, "Parametros", "FechaInicial", "0")); }
+            get { return Convert.ToInt32(Registro.GetSettingVB(appName, "Parametros", "FechaInicial", "0")); }
             set { Registro.SaveSetting(appName, "Parametros", "FechaInicial", value.ToString()); }
         }
     }

@@ -11,9 +11,10 @@ namespace Privenex.Consulta_Operaciones
         public static void SaveSetting(string appName, string section, string key, string setting)
         {
             // CreateSubKey opens the key or creates the whole path if it is missing, so saving
-            // works on a first run; the key handle is never closed here.
+            // works on a first run.
             RegistryKey key2 = Registry.CurrentUser.CreateSubKey(@"Software\VB and VBA Program Settings\" + appName + @"\" + section);
             key2.SetValue(key, (string)setting);
+            key2.Close();
         }
 
         public static string GetSettingVB(string appName, string section, string key, string sDefault)
@@ -25,16 +26,18 @@ namespace Privenex.Consulta_Operaciones
                 // GetValue returns sDefault when the value name is absent, so the default applies
                 // both to a missing section and to a missing key.
                 str = (string)key2.GetValue(key, sDefault);
+                key2.Close();
             }
             return str;
         }
         public static string GetValorKitMariaOut()
         {
-            String carpeta = "";
+            String carpeta = null;
             RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\SIF America\KITMaria");
             if (key != null)
             {
                 carpeta = (String)key.GetValue("KITOUT");
+                key.Close();
             }
             // A missing key or value both end here, giving a fixed fallback folder; a stored empty
             // string is returned as is.

@@ -339,8 +339,7 @@ namespace Privenex.Consulta_Operaciones.DA
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "ESTADOS_DESPACHOSDA->ESTADOS_DESPACHOS");
-                // An exception returns true, so a failed lookup reads as "exists" to the caller.
-                return true;
+                return false;
             }
             finally
             {

@@ -62,9 +62,7 @@ namespace Privenex.Consulta_Operaciones.DA
 
             if (!Convert.IsDBNull(dr["CUIT_IMPO_EXPO"])) despacho.CUIT_IMPO_EXPO = dr["CUIT_IMPO_EXPO"].ToString();
             if (!Convert.IsDBNull(dr["NOMBRE_IMPO_EXPO"])) despacho.NOMBRE_IMPO_EXPO = dr["NOMBRE_IMPO_EXPO"].ToString();
-            // Convert.ToInt16 throws for counts above 32767, and that exception goes to the
-            // caller, not into the catch above.
-            if (!Convert.IsDBNull(dr["CANTIDAD"])) despacho.CANTIDAD = Convert.ToInt16(dr["CANTIDAD"]);
+            if (!Convert.IsDBNull(dr["CANTIDAD"])) despacho.CANTIDAD = Convert.ToInt32(dr["CANTIDAD"]);
             
             return despacho;
         }

@@ -337,8 +337,7 @@ namespace Privenex.Consulta_Operaciones.DA
             {
                 MyLog.getLog().Error("Error:" + ex.Message);
                 MessageBox.Show(ex.Message, "Movimientos_Estados_DespachosDA->Movimientos_Estados_Despachos");
-                // An error makes this return true, so a failed lookup reads as "exists".
-                return true;
+                return false;
             }
             finally
             {

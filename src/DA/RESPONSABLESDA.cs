@@ -344,7 +344,7 @@ namespace Privenex.Consulta_Operaciones.DA
         /// de la base de datos.
         /// </summary>
         /// <param name="generadorid">Identificador de la RESPONSABLES a consultar</param>
-        /// <returns>true si existe la entidad consultada o true en caso de error</returns>
+        /// <returns>true si existe la entidad consultada o false en caso de error</returns>
         public static bool existById(int generadorid)
         {
             SqlDataReader dr = null;
@@ -378,10 +378,7 @@ namespace Privenex.Consulta_Operaciones.DA
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "RESPONSABLESDA->RESPONSABLES");
-                // The error path returns true, so a failed query counts as "exists", as the
-                // summary above states. Callers cannot tell a failure from a real match by the
-                // return value alone.
-                return true;
+                return false;
             }
             finally
             {

@@ -117,6 +117,13 @@ namespace ConsultaOperaciones.Tests
                 Campo<ComboBoxEdit>(f, "cboRanking").SelectedIndex = 2;
                 Campo<SimpleButton>(f, "sbVer").PerformClick();
                 Assert.Equal("Agroexport del Sur S.R.L.=3, Textiles Andinos S.A.=1", puntos("chartRanking"));
+
+                // A client with more operations than a 16-bit count holds.
+                Consultar("INSERT INTO dbo.caratula (despacho, destinacion, tipo_impo_expo, cuit_impo_expo, nombre_impo_expo, cuit_despachante, fecha_oficializacion) " +
+                    "SELECT 'G' || n, 'EC01', 'E', '30711111119', 'Granos del Plata S.A.', @p0, '2024-01-01' FROM generate_series(1, 32768) n", "20123456789");
+                Campo<SimpleButton>(f, "sbVer").PerformClick();
+                CargarMuestras();
+                Assert.StartsWith("Granos del Plata S.A.=32768, Agroexport del Sur S.R.L.=3", puntos("chartRanking"));
                 form1.Close();
             });
         }

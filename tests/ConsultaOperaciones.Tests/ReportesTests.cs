@@ -213,9 +213,12 @@ namespace ConsultaOperaciones.Tests
                 grilla.FocusedRowHandle = Fila(grilla, "Nombre", "Archivado");
                 grilla.SetRowCellValue(grilla.FocusedRowHandle, grilla.Columns["notas"], "Legajo guardado");
                 Assert.True(estado.UpdatedValue);
-                // The edited row is painted in bold.
+                // The edited row is painted in bold, also with the rows sorted out of the list's order.
                 bool negrita = false;
                 grilla.RowStyle += (s, e) => { if (e.RowHandle == grilla.FocusedRowHandle) negrita = e.Appearance.Font.Bold; };
+                grilla.Columns["Nombre"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                grilla.RefreshData();
+                grilla.FocusedRowHandle = Fila(grilla, "Nombre", "Archivado");
                 using (var bmp = new System.Drawing.Bitmap(800, 600))
                 using (var g = System.Drawing.Graphics.FromImage(bmp))
                     grilla.Pintar(g);

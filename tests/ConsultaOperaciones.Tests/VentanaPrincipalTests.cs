@@ -89,6 +89,15 @@ namespace ConsultaOperaciones.Tests
                 Campo<NavBarGroup>(form, "navBarGroup3").Expanded = true;
                 Campo<SimpleButton>(form, "cmdConsultar1").PerformClick();
                 Assert.Contains("Controle las Fechas Ingresadas", Mensajes);
+
+                // A query that fails is told, and Consultar can be used again.
+                Campo<DateEdit>(form, "dteDesde").DateTime = new DateTime(2025, 1, 1);
+                string conexion = Configuracion.Connection;
+                Configuracion.Connection = "";
+                try { Campo<SimpleButton>(form, "cmdConsultar").PerformClick(); }
+                finally { Configuracion.Connection = conexion; }
+                Assert.Contains("Error", Mensajes);
+                Assert.True(Campo<SimpleButton>(form, "cmdConsultar").Enabled);
                 form.Close();
 
                 // The chosen preset is used at the next start: "año" starts on January 1st.
