@@ -1,4 +1,4 @@
-// Stand-in for the maker's GenerarTXTEspecial.exe, which the program starts from Documents\Privenex 2000\Sim-up\ with the despacho as argument (src/Form1.6.cs, gridControl1_KeyDown_1, F8).
+// Stand-in for the maker's GenerarTXTEspecial.exe, which the program starts from Documents\Privenex 2000\Sim-up\ with the despacho as argument (src/Form1.Botones.cs, gridControl1_KeyDown_1, F8).
 // It only records what it was handed: the command line arguments, joined by one space, appended
 // as one line to GenerarTXTEspecial.recibido.txt next to this exe; then it exits 0.
 using System;

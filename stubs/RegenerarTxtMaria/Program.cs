@@ -1,4 +1,4 @@
-// Stand-in for the maker's RegenerarTxtMaria.exe, which the program starts with Process.Start("RegenerarTxtMaria.exe", despacho) (src/Form1.6.cs, PopupMenuRegenerarTransferenciaMaria).
+// Stand-in for the maker's RegenerarTxtMaria.exe, which the program starts with Process.Start("RegenerarTxtMaria.exe", despacho) (src/Form1.Botones.cs, PopupMenuRegenerarTransferenciaMaria).
 // It only records what it was handed: the command line arguments, joined by one space, appended
 // as one line to RegenerarTxtMaria.recibido.txt next to this exe; then it exits 0.
 using System;
