@@ -40,8 +40,7 @@ namespace Privenex.Consulta_Operaciones
             }
             catch (Exception e)
             {
-                string StackTrace = e.StackTrace.ToString();
-                MessageBox.Show("Error de Conexion" + "\n\n" + StackTrace + "\n" + e.Message.ToString());
+                MessageBox.Show("Error de Conexion" + "\n\n" + e.StackTrace + "\n" + e.Message);
             }
         }
     }

@@ -142,7 +142,7 @@ namespace Privenex.Consulta_Operaciones
             }
         }
 
-        private void bbiNueno_ItemClick(object sender, ItemClickEventArgs e)
+        private void bbiNuevo_ItemClick(object sender, ItemClickEventArgs e)
         {
             string grupo = ((RibbonPageGroupItemLinkCollection)e.Link.LinkedObject).PageGroup.Name;
             switch (grupo)
@@ -246,8 +246,7 @@ namespace Privenex.Consulta_Operaciones
             }
             // The report is reread by id so the editor works on stored data rather than the
             // combo's copy.
-            decimal idReporte = Convert.ToDecimal(reporte.generadorid);
-            Reportes_Personalizados reportes_Personalizados = Reportes_PersonalizadosDA.selectById(idReporte);
+            Reportes_Personalizados reportes_Personalizados = Reportes_PersonalizadosDA.selectById(reporte.generadorid);
             if (reportes_Personalizados == null)
             {
                 MessageBox.Show("No se pudo cargar el reporte solicitado");
@@ -375,8 +374,7 @@ namespace Privenex.Consulta_Operaciones
         private void gridView1_RowCountChanged(object sender, EventArgs e)
         {
             // DataRowCount counts rows after filtering, so the status bar shows the visible count.
-            string filtro = gridView1.DataRowCount.ToString();
-            stCantidadReg.Text = " -  Cantidad de Registros: " + filtro;
+            stCantidadReg.Text = " -  Cantidad de Registros: " + gridView1.DataRowCount;
         }
         private void bbiReporteOperacionesOC_ItemClick(object sender, ItemClickEventArgs e)
         {

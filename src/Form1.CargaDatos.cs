@@ -55,10 +55,8 @@ namespace Privenex.Consulta_Operaciones
             string tmpFechaDesde = string.Format("{0:dd/MM/yyyy}", bEiFechaDesde.EditValue);
             string tmpFechaHasta = string.Format("{0:dd/MM/yyyy}", bEiFechaHasta.EditValue);
 
-            Estado_Operacion estado = new Estado_Operacion();
-            estado = (Estado_Operacion)this.bEiEstado.EditValue;
-            TipoOperacion tipoOpera = new TipoOperacion();
-            tipoOpera = (TipoOperacion)this.bEiTipoOperacion.EditValue;
+            Estado_Operacion estado = (Estado_Operacion)this.bEiEstado.EditValue;
+            TipoOperacion tipoOpera = (TipoOperacion)this.bEiTipoOperacion.EditValue;
 
             // Returns before the query when either date is missing or invalid; the grid has
             // already been cleared at that point, so it is left empty.
@@ -125,8 +123,7 @@ namespace Privenex.Consulta_Operaciones
             DateTime Fecha_Desde = Convert.ToDateTime(tmpFechaDesde);
             DateTime Fecha_Hasta = Convert.ToDateTime(tmpFechaHasta);
 
-            DataTable dt = new DataTable();
-            dt = Movimientos_Estados_DespachosDA.selectReporte(Fecha_Desde, Fecha_Hasta);
+            DataTable dt = Movimientos_Estados_DespachosDA.selectReporte(Fecha_Desde, Fecha_Hasta);
             if (dt == null)
             {
                 MessageBox.Show("Error");
@@ -173,8 +170,7 @@ namespace Privenex.Consulta_Operaciones
             DateTime Fecha_Desde = Convert.ToDateTime(tmpFechaDesde);
             DateTime Fecha_Hasta = Convert.ToDateTime(tmpFechaHasta);
 
-            DataTable dt = new DataTable();
-            dt = Movimientos_Estados_DespachosDA.selectReporteEtapasOperaciones(Fecha_Desde, Fecha_Hasta);
+            DataTable dt = Movimientos_Estados_DespachosDA.selectReporteEtapasOperaciones(Fecha_Desde, Fecha_Hasta);
             if (dt == null)
             {
                 MessageBox.Show("Error");
@@ -252,8 +248,7 @@ namespace Privenex.Consulta_Operaciones
                     {
                         LlenarDatosCargadosReportesPersonalizados(dt,SoloEncabezados);
 
-                        Reportes_Personalizados generadorL = new Reportes_Personalizados();
-                        generadorL = Reportes_PersonalizadosDA.selectById(reporte_generadorid);
+                        Reportes_Personalizados generadorL = Reportes_PersonalizadosDA.selectById(reporte_generadorid);
                         // The saved filter expression is applied after the data is bound, because
                         // the filter refers to columns that only exist once the DataTable has
                         // populated the view.
@@ -463,7 +458,7 @@ namespace Privenex.Consulta_Operaciones
             foreach (GridColumn col in this.gridView1.Columns)
             {
                 col.Visible = false;
-                switch (col.FieldName.ToString().ToLower())
+                switch (col.FieldName.ToLower())
                 {
                     case "destinacion":
                         col.Visible = true;
@@ -526,7 +521,7 @@ namespace Privenex.Consulta_Operaciones
         #region CargarColumnasEditables
         private void configurarColumEditLU(RepositoryItemLookUpEdit repositoryItemLookUpEdit, string entidad)
         {
-            switch (entidad.ToLower().ToString())
+            switch (entidad.ToLower())
             {
                 case "estados_despachos":
                     repositoryItemLookUpEdit.AutoHeight = true;

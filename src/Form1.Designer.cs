@@ -63,7 +63,7 @@ namespace Privenex.Consulta_Operaciones
         private DevExpress.XtraEditors.ComboBoxEdit cboDestinacion;
         private DevExpress.XtraEditors.SimpleButton cmdConsultar;
         private DevExpress.XtraNavBar.NavBarGroupControlContainer navBarGroupControlContainer2;
-        private DevExpress.XtraEditors.SimpleButton cdmExportarExcel;
+        private DevExpress.XtraEditors.SimpleButton cmdExportarExcel;
         private DevExpress.XtraNavBar.NavBarGroup navBarGroup3;
         private DevExpress.XtraEditors.PanelControl panelControl1;
         private DevExpress.XtraEditors.SimpleButton cmdConsultar1;
@@ -153,7 +153,7 @@ namespace Privenex.Consulta_Operaciones
         private DevExpress.XtraNavBar.NavBarGroupControlContainer navBarGroupControlContainer3;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesPersonalizadosImprimir;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesPersonalizadosConsultar;
-        private DevExpress.XtraBars.BarButtonItem bbiNueno;
+        private DevExpress.XtraBars.BarButtonItem bbiNuevo;
         private DevExpress.XtraBars.BarButtonItem bbiGuardarComo;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgReportesPersonalizadosReporte;
         private DevExpress.XtraBars.BarButtonItem bbiGuardar_Grande;
@@ -274,7 +274,7 @@ namespace Privenex.Consulta_Operaciones
             this.bbiSalir = new DevExpress.XtraBars.BarButtonItem();
             this.bbiConsultar = new DevExpress.XtraBars.BarButtonItem();
             this.bbiCerrarDetalles = new DevExpress.XtraBars.BarButtonItem();
-            this.bbiNueno = new DevExpress.XtraBars.BarButtonItem();
+            this.bbiNuevo = new DevExpress.XtraBars.BarButtonItem();
             this.bbiEditarReporte = new DevExpress.XtraBars.BarButtonItem();
             this.bbiGuardar_Grande = new DevExpress.XtraBars.BarButtonItem();
             this.bbiAgregar = new DevExpress.XtraBars.BarButtonItem();
@@ -354,7 +354,7 @@ namespace Privenex.Consulta_Operaciones
             this.cboCompradorVendedor = new DevExpress.XtraEditors.ComboBoxEdit();
             this.cmdConsultar = new DevExpress.XtraEditors.SimpleButton();
             this.cmdConsultar1 = new DevExpress.XtraEditors.SimpleButton();
-            this.cdmExportarExcel = new DevExpress.XtraEditors.SimpleButton();
+            this.cmdExportarExcel = new DevExpress.XtraEditors.SimpleButton();
             this.cmdGrabarColumnas = new DevExpress.XtraEditors.SimpleButton();
             this.chkAvanzado = new DevExpress.XtraEditors.CheckButton();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
@@ -397,7 +397,7 @@ namespace Privenex.Consulta_Operaciones
             this.bbiReportesPersonalizados, this.barButtonItem1, this.bbiReporteOperacionesOC, this.bsiEstadisticas,
             this.bbiReporteMasUsadosBienUso, this.bbiReporteMasUsadosComerciales, this.bbiDespachosEndo, this.bbiGraficos,
             this.bbiEstadosOperaciones, this.bbiResponsables, this.bbiSelectorColumnas, this.bbiBuscarTexto,
-            this.bbiBackup, this.bbiSalir, this.bbiConsultar, this.bbiCerrarDetalles, this.bbiNueno, this.bbiEditarReporte,
+            this.bbiBackup, this.bbiSalir, this.bbiConsultar, this.bbiCerrarDetalles, this.bbiNuevo, this.bbiEditarReporte,
             this.bbiGuardar_Grande, this.bbiAgregar, this.bbiEliminar, this.bbiSave, this.bbiReporteDocumentos,
             this.bEiFechaDesde, this.bEiFechaHasta, this.bEiEstado, this.bEiTipoOperacion, this.bEiCliente,
             this.bEiReporte, this.beiTipoDocumento, this.beiNroDocumento});
@@ -511,10 +511,10 @@ namespace Privenex.Consulta_Operaciones
             this.bbiCerrarDetalles.Name = "bbiCerrarDetalles";
             this.bbiCerrarDetalles.LargeImageIndex = 0;
             this.bbiCerrarDetalles.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiCerrarDetalles_ItemClick);
-            this.bbiNueno.Caption = "Nuevo";
-            this.bbiNueno.Name = "bbiNueno";
-            this.bbiNueno.LargeImageIndex = 0;
-            this.bbiNueno.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiNueno_ItemClick);
+            this.bbiNuevo.Caption = "Nuevo";
+            this.bbiNuevo.Name = "bbiNuevo";
+            this.bbiNuevo.LargeImageIndex = 0;
+            this.bbiNuevo.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.bbiNuevo_ItemClick);
             this.bbiEditarReporte.Caption = "Editar";
             this.bbiEditarReporte.Name = "bbiEditarReporte";
             this.bbiEditarReporte.LargeImageIndex = 0;
@@ -683,7 +683,7 @@ namespace Privenex.Consulta_Operaciones
             this.rpReportesPersonalizados.Text = "Reportes Personalizados";
             this.rpReportesPersonalizados.Visible = false;
             this.rpgReportesPersonalizadosReporte.ItemLinks.Add(this.bEiReporte);
-            this.rpgReportesPersonalizadosReporte.ItemLinks.Add(this.bbiNueno);
+            this.rpgReportesPersonalizadosReporte.ItemLinks.Add(this.bbiNuevo);
             this.rpgReportesPersonalizadosReporte.ItemLinks.Add(this.bbiEditarReporte);
             this.rpgReportesPersonalizadosReporte.ItemLinks.Add(this.bbiGuardar_Grande);
             this.rpgReportesPersonalizadosReporte.Name = "rpgReportesPersonalizadosReporte";
@@ -872,7 +872,7 @@ namespace Privenex.Consulta_Operaciones
             // 
             this.navBarGroupControlContainer2.Controls.Add(this.chkAvanzado);
             this.navBarGroupControlContainer2.Controls.Add(this.cmdConsultar1);
-            this.navBarGroupControlContainer2.Controls.Add(this.cdmExportarExcel);
+            this.navBarGroupControlContainer2.Controls.Add(this.cmdExportarExcel);
             this.navBarGroupControlContainer2.Controls.Add(this.cmdGrabarColumnas);
             this.navBarGroupControlContainer2.Name = "navBarGroupControlContainer2";
             this.chkAvanzado.Location = new System.Drawing.Point(8, 6);
@@ -885,11 +885,11 @@ namespace Privenex.Consulta_Operaciones
             this.cmdConsultar1.Size = new System.Drawing.Size(207, 26);
             this.cmdConsultar1.Text = "Actualizar";
             this.cmdConsultar1.Click += new System.EventHandler(this.cmdConsultar1_Click);
-            this.cdmExportarExcel.Location = new System.Drawing.Point(8, 70);
-            this.cdmExportarExcel.Name = "cdmExportarExcel";
-            this.cdmExportarExcel.Size = new System.Drawing.Size(207, 26);
-            this.cdmExportarExcel.Text = "Exportar a Excel";
-            this.cdmExportarExcel.Click += new System.EventHandler(this.cdmExportarExcel_Click);
+            this.cmdExportarExcel.Location = new System.Drawing.Point(8, 70);
+            this.cmdExportarExcel.Name = "cmdExportarExcel";
+            this.cmdExportarExcel.Size = new System.Drawing.Size(207, 26);
+            this.cmdExportarExcel.Text = "Exportar a Excel";
+            this.cmdExportarExcel.Click += new System.EventHandler(this.cmdExportarExcel_Click);
             this.cmdGrabarColumnas.Location = new System.Drawing.Point(8, 102);
             this.cmdGrabarColumnas.Name = "cmdGrabarColumnas";
             this.cmdGrabarColumnas.Size = new System.Drawing.Size(207, 26);

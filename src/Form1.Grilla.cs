@@ -106,9 +106,7 @@ namespace Privenex.Consulta_Operaciones
                             popupControlContainer1.CloseOnLostFocus = false;
                             popupControlContainer1.CloseOnOuterMouseClick = false;
                             popupControlContainer1.ShowCloseButton = true;
-                            caratula_edicion = new Privenex.Consulta_Operaciones.Entities.CARATULA_EDICION();
-                            // The record is reloaded from the database by dispatch number, which
-                            // replaces the instance created just above.
+                            // The record is reloaded from the database by dispatch number.
                             caratula_edicion = Privenex.Consulta_Operaciones.DA.CARATULA_EDICIONDA.selectById(strDespacho);
                             DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit editor = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
 
@@ -167,7 +165,7 @@ namespace Privenex.Consulta_Operaciones
             }
         }
 
-        private void cdmExportarExcel_Click(object sender, EventArgs e)
+        private void cmdExportarExcel_Click(object sender, EventArgs e)
         {
             string path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(path);
@@ -175,17 +173,17 @@ namespace Privenex.Consulta_Operaciones
             // export writes into that folder and updates its timestamp, so the next export gets a
             // new name. Example: ticks 638000000000000000 gives Exp_CO_638000000000000001.XLS.
             long ticks = di.LastWriteTime.Ticks + 1;
-            String a = string.Format("Exp_CO_{0}.XLS", ticks);
-            a = Path.Combine(path, a);
+            String archivo = string.Format("Exp_CO_{0}.XLS", ticks);
+            archivo = Path.Combine(path, archivo);
 
 
-            var a1 = new DevExpress.XtraPrinting.XlsExportOptions();
-            a1.ShowGridLines = true;
-            gridControl1.ExportToXls(a, a1);
+            var opciones = new DevExpress.XtraPrinting.XlsExportOptions();
+            opciones.ShowGridLines = true;
+            gridControl1.ExportToXls(archivo, opciones);
 
             // Explorer opens with the exported file selected. The path is quoted because Documents
             // paths can contain spaces.
-            ExecuteShellCommand("Explorer.exe", "/select ,\"" + a + "\"");
+            ExecuteShellCommand("Explorer.exe", "/select ,\"" + archivo + "\"");
         }
 
         /// <summary>
@@ -233,8 +231,6 @@ namespace Privenex.Consulta_Operaciones
                 myProcess.Start();
 
                 // The UI thread blocks here until cmd and Explorer return.
-                myProcess.WaitForExit();
-
                 myProcess.WaitForExit();
             }
             catch (Win32Exception e)
@@ -294,7 +290,6 @@ namespace Privenex.Consulta_Operaciones
         /// </summary>
         private void gridView1_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            var dataRow = gridView1.GetDataRow(gridView1.FocusedRowHandle);
             // The grid's Tag carries the current view description. With no Tag, no flagging is
             // done.
             DatosGrilla objDatosGrilla = (DatosGrilla)gridView1.Tag;
@@ -305,8 +300,6 @@ namespace Privenex.Consulta_Operaciones
 
             Console.Write(objDatosGrilla.Titulo);
 
-            ColumnView cview = gridControl1.MainView as ColumnView;
-
             switch (objDatosGrilla.Titulo.ToLower())
             {
                 case "estados despachos":
@@ -315,8 +308,8 @@ namespace Privenex.Consulta_Operaciones
                     {
                         // The flag is read as text and compared to "False", so it is only written
                         // once per row. This expects an UpdatedValue column in the current view.
-                        string bandera = ((System.Object)((ColumnView)gridView1).GetRowCellValue(((ColumnView)gridView1).FocusedRowHandle, gridView1.Columns["UpdatedValue"])).ToString();
-                        if (bandera.ToString() == "False")
+                        string bandera = gridView1.GetRowCellValue(gridView1.FocusedRowHandle, gridView1.Columns["UpdatedValue"]).ToString();
+                        if (bandera == "False")
                         {
                             gridView1.SetRowCellValue(gridView1.FocusedRowHandle, gridView1.Columns["UpdatedValue"], true);
                         }
@@ -365,25 +358,24 @@ namespace Privenex.Consulta_Operaciones
             }
 
             DevExpress.XtraGrid.Views.Grid.GridView view = sender as DevExpress.XtraGrid.Views.Grid.GridView;
-            ColumnView cview = gridControl1.MainView as ColumnView;
 
 
             if (e.RowHandle >= 0 && ribbonControl1.SelectedPage.Name == "rpPrincipal")
             {
-                var preferentialTrade = view.GetRowCellDisplayText(e.RowHandle, view.Columns["DESTINACION"]);
+                var destinacion = view.GetRowCellDisplayText(e.RowHandle, view.Columns["DESTINACION"]);
                 // These checks are not exclusive. Later matches overwrite earlier colours, so EC
                 // wins over IC, TR and IT, which win over DJA.
-                if (preferentialTrade.Contains("DJA"))
+                if (destinacion.Contains("DJA"))
                 {
                     e.Appearance.BackColor = Color.LightYellow;
                     e.Appearance.BackColor2 = Color.LightYellow;
                 }
-                if (preferentialTrade.Contains("IC") || preferentialTrade.Contains("TR") || preferentialTrade.Contains("IT"))
+                if (destinacion.Contains("IC") || destinacion.Contains("TR") || destinacion.Contains("IT"))
                 {
                     e.Appearance.BackColor = Color.SeaShell;
                     e.Appearance.BackColor2 = Color.SeaShell;
                 }
-                if (preferentialTrade.Contains("EC"))
+                if (destinacion.Contains("EC"))
                 {
                     e.Appearance.BackColor = Color.MintCream;
                     e.Appearance.BackColor2 = Color.MintCream;
@@ -391,21 +383,19 @@ namespace Privenex.Consulta_Operaciones
             }
 
             #region Color Filas RP
-            DevExpress.XtraGrid.Views.Grid.GridView view2 = sender as DevExpress.XtraGrid.Views.Grid.GridView;
-
 
             if (e.RowHandle >= 0 && ribbonControl1.SelectedPage.Name == "rpReporteParticular")
             {
                 if (objDatosGrilla.Titulo == "Reporte General")
                     if (ribbonControl1.SelectedPage.Name == "rpReporteParticular")
                     {
-                        var preferentialTrade = view2.GetRowCellDisplayText(e.RowHandle, view2.Columns["Tipo_Dest"]);
-                        if (preferentialTrade.Contains("E"))
+                        var tipoDestinacion = view.GetRowCellDisplayText(e.RowHandle, view.Columns["Tipo_Dest"]);
+                        if (tipoDestinacion.Contains("E"))
                         {
                             e.Appearance.BackColor = Color.MintCream;
                             e.Appearance.BackColor2 = Color.MintCream;
                         }
-                        if (preferentialTrade.Contains("I"))
+                        if (tipoDestinacion.Contains("I"))
                         {
                             e.Appearance.BackColor = Color.SeaShell;
                             e.Appearance.BackColor2 = Color.SeaShell;
@@ -420,9 +410,9 @@ namespace Privenex.Consulta_Operaciones
         private void Form1_Load(object sender, EventArgs e)
         {
             // The stored parameter selects the preset range: 0 is month, 1 is week, 2 is year and
-            // 3 is three months. Convert.ToInt32 throws on non-numeric text.
-            int intFechaDesde = Convert.ToInt32(ParametrosAlmacenados.FechaInicial);
-            int intFechaInicial = 0;
+            // 3 is three months.
+            int idFechaInicial = ParametrosAlmacenados.FechaInicial;
+            int indiceFechaInicial = 0;
 
             this.navBarGroup2.Expanded = true;
 
@@ -432,35 +422,31 @@ namespace Privenex.Consulta_Operaciones
                 foreach (FechaInicial t in ListFechaInicial)
                 {
                     this.cboFechaInicial.Properties.Items.Add(t);
-                    if (intFechaDesde == t.Id)
+                    if (idFechaInicial == t.Id)
                     {
                         // The combo index is taken from the list position of the matching Id. If
                         // nothing matches, the first item is selected.
-                        intFechaInicial = cboFechaInicial.Properties.Items.Count - 1;
+                        indiceFechaInicial = cboFechaInicial.Properties.Items.Count - 1;
                     }
                 }
-                cboFechaInicial.SelectedIndex = intFechaInicial;
+                cboFechaInicial.SelectedIndex = indiceFechaInicial;
             }
 
             string strDesde = ParametrosAlmacenados.Desde;
-            switch (intFechaDesde)
+            switch (idFechaInicial)
             {
                 case 0: //mes
-                    DateTime? hoyMes = DateTime.Today;
-                    strDesde = new DateTime(hoyMes.Value.Year, hoyMes.Value.Month, 1).ToString();
+                    strDesde = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).ToString();
                     break;
                 // For the week preset the stored Desde value is used unchanged.
                 case 1: //semana
                     break;
                 case 2: //año
-                    DateTime? hoyAnio = DateTime.Today;
-                    strDesde = new DateTime(hoyAnio.Value.Year, 1, 1).ToString();
+                    strDesde = new DateTime(DateTime.Today.Year, 1, 1).ToString();
                     break;
                 case 3: //tres meses
                     // Example: on 15 May this gives 15 Feb.
-                    var fechathreedate_1 = DateTime.Today.AddMonths(-3);
-
-                    strDesde = fechathreedate_1.ToString();
+                    strDesde = DateTime.Today.AddMonths(-3).ToString();
                     break;
             }
 
@@ -505,10 +491,9 @@ namespace Privenex.Consulta_Operaciones
         private void cboBusquedaEnter(object sender, KeyPressEventArgs e)
         {
 
-            char key = e.KeyChar;
-            // 13 is the Enter key; pressing it runs the same query as the Consultar button.
-            if (key == 13)
-            { // VK_RETURN
+            // Pressing Enter runs the same query as the Consultar button.
+            if (e.KeyChar == (char)Keys.Enter)
+            {
                 this.cmdConsultar1_Click(sender, e);
             }
         }

@@ -68,12 +68,12 @@ namespace Privenex.Consulta_Operaciones
 
                 // This begins the amount columns. Each one sums its values over the rows the view
                 // currently shows, so a filter applied in the grid changes the footer totals.
-                GridColumn columnaderechoImpo = gridView1.Columns.AddVisible("DerechoImp", "Derecho Impo");
-                columnaderechoImpo.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
+                GridColumn columnaDerechoImpo = gridView1.Columns.AddVisible("DerechoImp", "Derecho Impo");
+                columnaDerechoImpo.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
                 // "{0:n2}" shows the total with group separators and two decimals in the current
                 // culture. For example, 1234.5 appears as 1,234.50 under an English culture and as
                 // 1.234,50 under a Spanish one.
-                columnaderechoImpo.SummaryItem.DisplayFormat = "{0:n2}";
+                columnaDerechoImpo.SummaryItem.DisplayFormat = "{0:n2}";
 
             GridColumn columnaTasaEstadistica = gridView1.Columns.AddVisible("TasaEstadistica", "Tasa Estadistica");
                 columnaTasaEstadistica.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;

@@ -366,9 +366,7 @@ namespace Privenex.Consulta_Operaciones
         private void CargarDatosReporteVepNuevo()
         {
             System.Data.DataTable DatosReporteVepNuevo =
-                new System.Data.DataTable();
-
-         DatosReporteVepNuevo =  DA.ReporteVepDA.GetConsultaVEP((string)bEiCliente.EditValue,
+                DA.ReporteVepDA.GetConsultaVEP((string)bEiCliente.EditValue,
                 (DateTime)bEiFechaDesde.EditValue, (DateTime)bEiFechaHasta.EditValue);
 
 

@@ -29,17 +29,16 @@ namespace Privenex.Consulta_Operaciones
         /// </summary>
         private void CargarMenuClickDerecho()
         {
-            // The four items share a single variable; each Add keeps its own item, so reusing the
-            // name changes nothing already added.
+            // The four items share a single variable; each Add keeps its own item.
             menuClickDerecho = new GridViewMenu(gridView1);
-            DevExpress.Utils.Menu.DXMenuItem popupMenuModificarRegistro = new DevExpress.Utils.Menu.DXMenuItem("Modificar", new EventHandler(PopupMenuModificarRegistro));
-            menuClickDerecho.Items.Add(popupMenuModificarRegistro);
-            popupMenuModificarRegistro = new DevExpress.Utils.Menu.DXMenuItem("Regenerar Transferencia María", new EventHandler(PopupMenuRegenerarTransferenciaMaria));
-            menuClickDerecho.Items.Add(popupMenuModificarRegistro);
-            popupMenuModificarRegistro = new DevExpress.Utils.Menu.DXMenuItem("Descargar PDF de la Oficialización", new EventHandler(PopupMenuBuscarPDFOficializacion));
-            menuClickDerecho.Items.Add(popupMenuModificarRegistro);
-            popupMenuModificarRegistro = new DevExpress.Utils.Menu.DXMenuItem("Descargar RETs de la Oficialización", new EventHandler(PopupMenuBuscarRET));
-            menuClickDerecho.Items.Add(popupMenuModificarRegistro);
+            DevExpress.Utils.Menu.DXMenuItem itemMenu = new DevExpress.Utils.Menu.DXMenuItem("Modificar", new EventHandler(PopupMenuModificarRegistro));
+            menuClickDerecho.Items.Add(itemMenu);
+            itemMenu = new DevExpress.Utils.Menu.DXMenuItem("Regenerar Transferencia María", new EventHandler(PopupMenuRegenerarTransferenciaMaria));
+            menuClickDerecho.Items.Add(itemMenu);
+            itemMenu = new DevExpress.Utils.Menu.DXMenuItem("Descargar PDF de la Oficialización", new EventHandler(PopupMenuBuscarPDFOficializacion));
+            menuClickDerecho.Items.Add(itemMenu);
+            itemMenu = new DevExpress.Utils.Menu.DXMenuItem("Descargar RETs de la Oficialización", new EventHandler(PopupMenuBuscarRET));
+            menuClickDerecho.Items.Add(itemMenu);
         }
 
         String GrillaKey = "Privenex.ConsultaOperaciones.Grilla1";
@@ -124,8 +123,7 @@ namespace Privenex.Consulta_Operaciones
             // here because both are 01.
             DateTime fechaD = Convert.ToDateTime("01/01/2010");
             DateTime fechaH = Convert.ToDateTime("01/01/2018");
-            DataTable resultadoSP = new DataTable();
-            resultadoSP = Reportes_PersonalizadosDA.getConsultaSpRep("SP_REP_CARATULA_PAGOS_VEP", fechaD, fechaH);
+            DataTable resultadoSP = Reportes_PersonalizadosDA.getConsultaSpRep("SP_REP_CARATULA_PAGOS_VEP", fechaD, fechaH);
             gridView1.Columns.Clear();
             gridView1.RefreshData();
             gridView1.Tag = null;

@@ -53,10 +53,8 @@ namespace Privenex.Consulta_Operaciones
                     System.Windows.Forms.Application.EnableVisualStyles();
                     System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 
-                    int lIdUsuario = Convert.ToInt32(args[0]);
-                    IdUsuario = lIdUsuario;
-                    String sNombreU = Convert.ToString(args[1]);
-                    NombreUsuario = sNombreU;
+                    IdUsuario = Convert.ToInt32(args[0]);
+                    NombreUsuario = args[1];
                     Application.Run(new Form1());
                     mutex.ReleaseMutex();
                 }

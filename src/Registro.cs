@@ -13,7 +13,7 @@ namespace Privenex.Consulta_Operaciones
             // CreateSubKey opens the key or creates the whole path if it is missing, so saving
             // works on a first run.
             RegistryKey key2 = Registry.CurrentUser.CreateSubKey(@"Software\VB and VBA Program Settings\" + appName + @"\" + section);
-            key2.SetValue(key, (string)setting);
+            key2.SetValue(key, setting);
             key2.Close();
         }
 

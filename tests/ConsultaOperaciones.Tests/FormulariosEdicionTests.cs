@@ -138,7 +138,7 @@ namespace ConsultaOperaciones.Tests
                         Campo<TextEdit>(f, "txtFiltrosCampos").Text = "[DESTINACION] = 'IC04'";
                         Campo<SimpleButton>(f, "sbGuardar").PerformClick();
                     });
-                    Clic(form, "bbiNueno");
+                    Clic(form, "bbiNuevo");
                     seleccionado = (Reportes_Personalizados)Campo<BarEditItem>(form, "bEiReporte").EditValue;
                     enCombo = Campo<RepositoryItemComboBox>(form, "repositoryItemComboBox1").Items.Cast<object>().Contains(seleccionado);
                     form.Close();

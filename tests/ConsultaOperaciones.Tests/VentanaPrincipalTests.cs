@@ -270,7 +270,7 @@ namespace ConsultaOperaciones.Tests
                 var form = AbrirForm1();
                 var antes = DateTime.Now.AddSeconds(-1);
                 Campo<NavBarGroup>(form, "navBarGroup3").Expanded = true;
-                Campo<SimpleButton>(form, "cdmExportarExcel").PerformClick();
+                Campo<SimpleButton>(form, "cmdExportarExcel").PerformClick();
                 var archivo = new DirectoryInfo(documentos).GetFiles("Exp_CO_*.XLS").Single(f => f.LastWriteTime >= antes);
                 using (var flujo = archivo.OpenRead())
                 {
