@@ -208,8 +208,6 @@ if (caratula_edicion.FechaReady!=null) { cmd.Parameters.AddWithValue("@FechaRead
             try
             {
 
-                CARATULA_EDICION caratula_edicion;
-
                 using (SqlConnection cnn = new SqlConnection(Configuracion.Connection))
 
                     using (SqlCommand cmd = new SqlCommand())
@@ -231,8 +229,7 @@ if (caratula_edicion.FechaReady!=null) { cmd.Parameters.AddWithValue("@FechaRead
 
                         if (dr.Read())
                         {
-                            caratula_edicion = loadCARATULA_EDICION(dr);
-                            return caratula_edicion;
+                            return loadCARATULA_EDICION(dr);
 
                         }
                         else

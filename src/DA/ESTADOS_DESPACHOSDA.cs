@@ -9,7 +9,7 @@ namespace Privenex.Consulta_Operaciones.DA
 {
     /// <summary>
     /// Data access for ESTADOS_DESPACHOS rows through stored procedures. Every method opens its own
-    /// connection and, on any exception, shows a message box and returns -1, null or true instead
+    /// connection and, on any exception, shows a message box and returns -1, null or false instead
     /// of throwing, so callers must check the result.
     /// </summary>
     public static class ESTADOS_DESPACHOSDA
@@ -50,13 +50,13 @@ namespace Privenex.Consulta_Operaciones.DA
                          cmd.Parameters.AddWithValue("@notas",estados_despachos.notas);
                          // The procedure's return value; a positive value makes the method return
                          // -1 without reading the generated key.
-                         SqlParameter Return = cmd.Parameters.Add("@Return", SqlDbType.Int);
-                    Return.Direction = ParameterDirection.ReturnValue;
+                         SqlParameter retorno = cmd.Parameters.Add("@Return", SqlDbType.Int);
+                    retorno.Direction = ParameterDirection.ReturnValue;
 
 
                          cmd.ExecuteNonQuery();
 
-                         if (Convert.ToInt32(Return.Value) > 0){
+                         if (Convert.ToInt32(retorno.Value) > 0){
                             return -1;
                             }
                             // On success the caller's entity is updated in place, so the same
@@ -284,8 +284,7 @@ namespace Privenex.Consulta_Operaciones.DA
                         dr = cmd.ExecuteReader();
                         if(dr.Read())
                         {
-                             ESTADOS_DESPACHOS estados_despachos = loadESTADOS_DESPACHOS(dr);
-                             return estados_despachos;
+                             return loadESTADOS_DESPACHOS(dr);
                         }
                         return null;
                     }

@@ -21,7 +21,7 @@ namespace Privenex.Consulta_Operaciones.DA
                 using (var conn = new SqlConnection(Configuracion.Connection))
                 {
                     conn.Open();
-                    var ret = new List<FilaReporteNcmMasUsados>();
+                    var filas = new List<FilaReporteNcmMasUsados>();
                     using (var cmd = new SqlCommand("ReporteNcmMasUsados", conn))
                     {
                         // The five-minute timeout applies only to the ranking query; each sub-item
@@ -34,26 +34,26 @@ namespace Privenex.Consulta_Operaciones.DA
                         // A null client is sent as an empty string, since AddWithValue with null
                         // would leave the parameter without a value.
                         cmd.Parameters.AddWithValue("@Cliente", Cliente ?? "");
-                        using (var r = cmd.ExecuteReader())
+                        using (var dr = cmd.ExecuteReader())
                         {
-                            while (r.Read())
+                            while (dr.Read())
                             {
-                                var e = new FilaReporteNcmMasUsados();
-                                e.Ncm = Convert.ToString(r["POSICION_ARANCELARIA"]);
-                                e.Cif = Convert.ToDecimal(r["CIF"]);
+                                var fila = new FilaReporteNcmMasUsados();
+                                fila.Ncm = Convert.ToString(dr["POSICION_ARANCELARIA"]);
+                                fila.Cif = Convert.ToDecimal(dr["CIF"]);
                                 // Only the duty columns are converted with InvariantCulture. If
                                 // they arrive as strings, this keeps a '.' decimal separator
                                 // independent of the machine's locale.
-                                e.DerImpoExtrazona = Convert.ToDecimal(r["DerImpoExtrazona"], CultureInfo.InvariantCulture);
-                                e.DerImpoIntrazona = Convert.ToDecimal(r["DerImpoIntrazona"], CultureInfo.InvariantCulture);
-                                e.Kilos = Convert.ToDecimal(r["Kilos"]);
-                                ret.Add(e);
+                                fila.DerImpoExtrazona = Convert.ToDecimal(dr["DerImpoExtrazona"], CultureInfo.InvariantCulture);
+                                fila.DerImpoIntrazona = Convert.ToDecimal(dr["DerImpoIntrazona"], CultureInfo.InvariantCulture);
+                                fila.Kilos = Convert.ToDecimal(dr["Kilos"]);
+                                filas.Add(fila);
                             }
                         }
                     }
                     // Runs only after the first reader is disposed, because without MARS one
                     // connection cannot keep two open readers.
-                    foreach (var e in ret)
+                    foreach (var fila in filas)
                     {
                         // The sub-item filters must match the ranking query's filters, plus the
                         // row's NCM, so the details agree with the ranked totals.
@@ -64,19 +64,19 @@ namespace Privenex.Consulta_Operaciones.DA
                             cmd.Parameters.AddWithValue("@Hasta", Hasta);
                             cmd.Parameters.AddWithValue("@TipoBienUso", Tipo);
                             cmd.Parameters.AddWithValue("@Cliente", Cliente ?? "");
-                            cmd.Parameters.AddWithValue("@Ncm", e.Ncm);
-                            e.Subitems = new List<DetalleFilaReporteNcmMasUsados>();
-                            using (var r = cmd.ExecuteReader())
-                                while (r.Read())
+                            cmd.Parameters.AddWithValue("@Ncm", fila.Ncm);
+                            fila.Subitems = new List<DetalleFilaReporteNcmMasUsados>();
+                            using (var dr = cmd.ExecuteReader())
+                                while (dr.Read())
                                 {
-                                    var s = new DetalleFilaReporteNcmMasUsados();
-                                    s.Marca = Convert.ToString(r["Marca"]);
-                                    s.Modelo = Convert.ToString(r["Modelo"]);
-                                    e.Subitems.Add(s);
+                                    var detalle = new DetalleFilaReporteNcmMasUsados();
+                                    detalle.Marca = Convert.ToString(dr["Marca"]);
+                                    detalle.Modelo = Convert.ToString(dr["Modelo"]);
+                                    fila.Subitems.Add(detalle);
                                 }
                         }
                     }
-                    return ret;
+                    return filas;
                 }
             }
             catch (Exception ex)

@@ -58,13 +58,13 @@ namespace Privenex.Consulta_Operaciones.DA
 
         public static ImportadoresExportadoresAgrupados loadImportadorExportadorAgrupado(SqlDataReader dr)
         {
-            ImportadoresExportadoresAgrupados despacho = new ImportadoresExportadoresAgrupados();
+            ImportadoresExportadoresAgrupados importadorExportador = new ImportadoresExportadoresAgrupados();
 
-            if (!Convert.IsDBNull(dr["CUIT_IMPO_EXPO"])) despacho.CUIT_IMPO_EXPO = dr["CUIT_IMPO_EXPO"].ToString();
-            if (!Convert.IsDBNull(dr["NOMBRE_IMPO_EXPO"])) despacho.NOMBRE_IMPO_EXPO = dr["NOMBRE_IMPO_EXPO"].ToString();
-            if (!Convert.IsDBNull(dr["CANTIDAD"])) despacho.CANTIDAD = Convert.ToInt32(dr["CANTIDAD"]);
+            if (!Convert.IsDBNull(dr["CUIT_IMPO_EXPO"])) importadorExportador.CUIT_IMPO_EXPO = dr["CUIT_IMPO_EXPO"].ToString();
+            if (!Convert.IsDBNull(dr["NOMBRE_IMPO_EXPO"])) importadorExportador.NOMBRE_IMPO_EXPO = dr["NOMBRE_IMPO_EXPO"].ToString();
+            if (!Convert.IsDBNull(dr["CANTIDAD"])) importadorExportador.CANTIDAD = Convert.ToInt32(dr["CANTIDAD"]);
             
-            return despacho;
+            return importadorExportador;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Privenex.Consulta_Operaciones.DA
     /// <summary>
     /// Data access for dispatch status movements. Each method opens its own connection and calls a
     /// stored procedure. On failure it logs the error, shows a message box and returns a sentinel
-    /// value instead of throwing, so callers must check for null, -1 or true.
+    /// value instead of throwing, so callers must check for null, -1 or false.
     /// </summary>
     public static class Movimientos_Estados_DespachosDA
     {
@@ -280,8 +280,7 @@ namespace Privenex.Consulta_Operaciones.DA
                         if (dr.Read())
                         {
 
-                            Movimientos_Estados_Despachos obj_Movimientos_Estados_Despachos = loadMovimientos_Estados_Despachos(dr);
-                            return obj_Movimientos_Estados_Despachos;
+                            return loadMovimientos_Estados_Despachos(dr);
                         }
                         return null;
                     }

@@ -50,13 +50,13 @@ namespace Privenex.Consulta_Operaciones.DA
                         cmd.Parameters.AddWithValue("@notas", responsables.notas);
                         // A ReturnValue parameter picks up the procedure's RETURN status. It is
                         // separate from the output key and from the row count.
-                        SqlParameter @return = cmd.Parameters.Add("@Return", SqlDbType.Int);
-                        @return.Direction = ParameterDirection.ReturnValue;
+                        SqlParameter retorno = cmd.Parameters.Add("@Return", SqlDbType.Int);
+                        retorno.Direction = ParameterDirection.ReturnValue;
                         cmd.ExecuteNonQuery();
                         // A positive return value from the procedure means the insert failed, so
                         // -1 is returned and the output id is not read. Zero or a negative value
                         // counts as success.
-                        if (Convert.ToInt32(@return.Value) > 0)
+                        if (Convert.ToInt32(retorno.Value) > 0)
                         {
                             return -1;
                         }
@@ -318,8 +318,7 @@ namespace Privenex.Consulta_Operaciones.DA
                         // read as "not found" alone.
                         if (dr.Read())
                         {
-                            RESPONSABLES responsables = loadRESPONSABLES(dr);
-                            return responsables;
+                            return loadRESPONSABLES(dr);
                         }
                         return null;
                     }

@@ -289,8 +289,7 @@ namespace Privenex.Consulta_Operaciones.DA
 
                         if (dr.Read())
                         {
-                            Reportes_Personalizados reportes_personalizados = loadReportes_Personalizados(dr);
-                            return reportes_personalizados;
+                            return loadReportes_Personalizados(dr);
                         }
                         else
                         {
