@@ -32,9 +32,9 @@ namespace Privenex.Consulta_Operaciones
         /// </summary>
         private void gridControl1_DoubleClick(object sender, EventArgs e)
         {
-            var vgrid = gridControl1.MainView as DevExpress.XtraGrid.Views.Base.ColumnView;
+            var vista = gridControl1.MainView as DevExpress.XtraGrid.Views.Base.ColumnView;
             string strDespacho = String.Empty;
-            string strLink = String.Empty;
+            string strBoleta = String.Empty;
 
 
             // The incomplete-dispatches and custom-report pages have no detail to open, so a
@@ -52,13 +52,13 @@ namespace Privenex.Consulta_Operaciones
             switch (ribbonControl1.SelectedPage.Name)
             {
                 case "rpPrincipal":
-                    strDespacho = vgrid.GetRowCellDisplayText(gridView1.Columns.View.FocusedRowHandle, vgrid.Columns["DESPACHO"]);
+                    strDespacho = vista.GetRowCellDisplayText(gridView1.Columns.View.FocusedRowHandle, vista.Columns["DESPACHO"]);
                     break;
                 case "rpReporteDocumentos":
                     // This only reads the first selected row, so it needs at least one selected
                     // row; with none, indexing the empty array throws. Neither string is set here,
                     // so nothing opens afterwards.
-                    var filaDocumento = (FilaReporteDocumento)vgrid.GetRow(vgrid.GetSelectedRows()[0]);
+                    var filaDocumento = (FilaReporteDocumento)vista.GetRow(vista.GetSelectedRows()[0]);
                     break;
                 case "rpReporteParticular":
                     strDespacho = string.Empty;
@@ -66,22 +66,22 @@ namespace Privenex.Consulta_Operaciones
                     // Renaming the page text changes which column is read.
                     if (rpReporteParticular.Text == "Reporte de Items")
                     {
-                        strDespacho = vgrid.GetRowCellDisplayText(gridView1.Columns.View.FocusedRowHandle, vgrid.Columns["DESPACHO"]);
+                        strDespacho = vista.GetRowCellDisplayText(gridView1.Columns.View.FocusedRowHandle, vista.Columns["DESPACHO"]);
                     }
                     if (rpReporteParticular.Text == "Reporte VEP")
                     {
-                        strLink = vgrid.GetRowCellDisplayText(gridView1.Columns.View.FocusedRowHandle, vgrid.Columns["NRO_BOLETA"]);
+                        strBoleta = vista.GetRowCellDisplayText(gridView1.Columns.View.FocusedRowHandle, vista.Columns["NRO_BOLETA"]);
                     }
                     break;
                 default:
                     return;
             }
 
-            // The link and the dispatch number come from different report captions, so at most one
+            // The payment slip and the dispatch number come from different report captions, so at most one
             // of the two branches runs for a given caption.
-            if (strLink != String.Empty)
+            if (strBoleta != String.Empty)
             {
-                frmCaratulaPagos objCaratula = new frmCaratulaPagos(strLink);
+                frmCaratulaPagos objCaratula = new frmCaratulaPagos(strBoleta);
                 objCaratula.ShowDialog();
             }
 

@@ -376,9 +376,9 @@ namespace Privenex.Consulta_Operaciones
             GridColumn columnaDerExpoGtia2 = gridView1.Columns.AddVisible("DerExpoGtia", "Der Expo Gtia");
             columnaDerExpoGtia2.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
             columnaDerExpoGtia2.SummaryItem.DisplayFormat = "{0:n2}";
-            GridColumn columnaDIUsad = gridView1.Columns.AddVisible("DIUsad2", "DI Usad 2");
-            columnaDIUsad.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-            columnaDIUsad.SummaryItem.DisplayFormat = "{0:n2}";
+            GridColumn columnaDIUsad2 = gridView1.Columns.AddVisible("DIUsad2", "DI Usad 2");
+            columnaDIUsad2.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
+            columnaDIUsad2.SummaryItem.DisplayFormat = "{0:n2}";
             GridColumn columnaDAntiDumpAdValorGtia = gridView1.Columns.AddVisible("DAntiDumpAdValorGtia", "D Anti Dump Ad Valor Gtia");
             columnaDAntiDumpAdValorGtia.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
             columnaDAntiDumpAdValorGtia.SummaryItem.DisplayFormat = "{0:n2}";
