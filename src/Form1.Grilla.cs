@@ -77,8 +77,8 @@ namespace Privenex.Consulta_Operaciones
                     return;
             }
 
-            // The payment slip and the dispatch number come from different report captions, so at most one
-            // of the two branches runs for a given caption.
+            // The payment slip and the dispatch number come from different report captions, so at
+            // most one of the two branches runs for a given caption.
             if (strBoleta != String.Empty)
             {
                 frmCaratulaPagos objCaratula = new frmCaratulaPagos(strBoleta);
